@@ -1,0 +1,27 @@
+namespace FreePlay
+{
+    public partial class Cartoons
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl txtPageTitle;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl txtFaceBootMetaPageUrl;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl txtFaceBookMetaPostTitle;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl txtFaceBookMetaPostDescription;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl txtFaceBookMetaPostImage;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl txtTwitterMetaPostTitle;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl txtTwitterMetaPostDescription;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl txtTwitterMetaPostImage;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl txtGoogleMetaDescription;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl txtGoogleKeywords;
+        protected global::System.Web.UI.WebControls.Panel pnlSearch;
+        protected global::System.Web.UI.HtmlControls.HtmlInputText txtSearch;
+        protected global::System.Web.UI.WebControls.Button kk;
+        protected global::System.Web.UI.WebControls.Panel pnlTopRated;
+        protected global::System.Web.UI.WebControls.ListView lvTopRated;
+        protected global::System.Web.UI.WebControls.Panel pnlAllFirst;
+        protected global::System.Web.UI.WebControls.Button btnViewAll;
+        protected global::System.Web.UI.WebControls.ListView lvAllFirst;
+        protected global::System.Web.UI.WebControls.Panel pnlAllSecond;
+        protected global::System.Web.UI.WebControls.Button btnBack;
+        protected global::System.Web.UI.WebControls.ListView lvAllSecond;
+    }
+}
