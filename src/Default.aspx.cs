@@ -1,4 +1,3 @@
-using BoloSystem;
 using FreePlaySystem;
 using System;
 using System.Configuration;

@@ -1,6 +1,5 @@
-using BoloSystem;
-using BoloSystem.Data;
 using FreePlaySystem;
+using FreePlaySystem.Data;
 using System;
 using System.Configuration;
 using System.Data;

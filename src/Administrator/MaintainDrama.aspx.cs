@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using FreePlaySystem;
 using FreePlaySystem.Data;
-using BoloSystem.Data;
 using System.IO;
 
 namespace FreePlay.Administrator

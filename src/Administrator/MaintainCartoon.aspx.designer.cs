@@ -1,4 +1,4 @@
-namespace RalviRio.Administrator
+namespace FreePlay.Administrator
 {
     public partial class MaintainCartoon
     {

@@ -1,7 +1,7 @@
-namespace RalviRio
+namespace FreePlay
 {
-    using RalviRioSystem;
-    using RalviRioSystem.Data;
+    using FreePlaySystem;
+    using FreePlaySystem.Data;
     using System;
     using System.Configuration;
     using System.Web;

@@ -6,10 +6,10 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.Script.Serialization;
-using RalviRioSystem;
-using RalviRioSystem.Data;
+using FreePlaySystem;
+using FreePlaySystem.Data;
 
-namespace RalviRio
+namespace FreePlay
 {
     public partial class MoviesPost : System.Web.UI.Page
     {        

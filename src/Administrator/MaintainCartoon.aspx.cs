@@ -1,10 +1,10 @@
-using RalviRioSystem;
-using RalviRioSystem.Data;
+using FreePlaySystem;
+using FreePlaySystem.Data;
 using System;
 using System.Web;
 using System.Web.UI;
 
-namespace RalviRio.Administrator
+namespace FreePlay.Administrator
 {
     public partial class MaintainCartoon : System.Web.UI.Page
     {

@@ -1,4 +1,4 @@
-namespace RalviRio
+namespace FreePlay
 {
     public partial class Movies
     {

@@ -6,12 +6,12 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using RalviRioSystem;
-using RalviRioSystem.Data;
+using FreePlaySystem;
+using FreePlaySystem.Data;
 using System.Web.Script.Serialization;
 
 
-namespace RalviRio
+namespace FreePlay
 {
     public partial class Movies : System.Web.UI.Page
     {
