@@ -11,4 +11,7 @@ for i in $(seq 1 600); do
     kill -0 $site 2>/dev/null || { cat run/start.log; exit 1; }
     sleep 1
 done
-dotnet test tests/FreePlay.Tests.csproj -nologo "$@"
+dotnet test tests/FreePlay.Tests.csproj -nologo "$@" | tee run/test.log
+status=${PIPESTATUS[0]}
+sed -nE 's/.*Failed: +([0-9]+), Passed: +([0-9]+), Skipped: +([0-9]+).*/\2 passed, \1 failed, \3 skipped/p' run/test.log
+exit $status
