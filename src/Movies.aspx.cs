@@ -171,6 +171,7 @@ namespace FreePlay
         {
             DataPager pager = (DataPager)((ListView)lvAllMovies).FindControl("DataPager");
             pager.SetPageProperties(e.StartRowIndex, e.MaximumRows, false);
+            if (txtSearch.Value.Trim().Length > 0) strSearchCriteria = string.Format("%{0}%", txtSearch.Value.Trim());
             LoadMoiesLatest();
             lvAllMovies.Focus();
         }

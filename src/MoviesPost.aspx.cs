@@ -27,7 +27,7 @@ namespace FreePlay
 
             if (!IsPostBack)
             {
-            
+                Session["_strDBConn"] = System.Configuration.ConfigurationManager.ConnectionStrings["connPROD"].ConnectionString;
 
                 if ((this.Request.QueryString["ID"] != null))
                 {

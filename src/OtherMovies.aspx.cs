@@ -188,6 +188,7 @@ namespace FreePlay
         {
             DataPager dpAllMovies = (DataPager)lvAllMovies.FindControl("DataPager");
             dpAllMovies.SetPageProperties(e.StartRowIndex, e.MaximumRows, false);
+            if (txtSearch.Value.Trim().Length > 0) strSearchCriteria = string.Format("%{0}%", txtSearch.Value.Trim());
             LoadMoiesLatest();
             lvAllMovies.Focus();
         }
