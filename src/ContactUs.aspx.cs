@@ -61,6 +61,7 @@ namespace FreePlay
                 txtLastName.BorderColor = _clrGray;
                 errLastNameRequired.Visible = false;
             }
+            errEmailRequired.Visible = errEmailInvalid.Visible = false; txtEmail.BorderColor = _clrGray; // clear the email errors of an earlier submit
             if (string.IsNullOrEmpty(txtEmail.Text))
             {
                 IsValid = false;
