@@ -17,7 +17,7 @@ namespace FreePlay.Administrator
         #region Grid View
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!IsPostBack)
+            if (!IsPostBack && Session["_AdminLoggedIn"] != null)
             {
                 LoadData();
             }
@@ -44,7 +44,7 @@ namespace FreePlay.Administrator
                 Button btnSelect = (Button)e.Row.FindControl("btnSelect");
                 HiddenField hfIsRowSelected = (HiddenField)e.Row.FindControl("hfIsRowSelected");
 
-                btnSelect.Attributes.Add("onclick", "javascript:SelectDeSelectRow(" + hfIsRowSelected.UniqueID + ", " + Convert.ToInt32(e.Row.RowState) + "); return false;");
+                btnSelect.Attributes.Add("onclick", "javascript:SelectDeSelectRow('" + hfIsRowSelected.UniqueID + "', " + Convert.ToInt32(e.Row.RowState) + "); return false;");
             }
 
         }

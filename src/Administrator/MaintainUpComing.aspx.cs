@@ -14,7 +14,7 @@ namespace FreePlay.Administrator
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!Page.IsPostBack)
+            if (!Page.IsPostBack && Session["_AdminLoggedIn"] != null)
             {
                 LoadData();
 
@@ -192,7 +192,7 @@ namespace FreePlay.Administrator
             {
                 Button oButton = (Button)e.Row.FindControl("btnSelect");
                 HiddenField hfIsRowSelected = (HiddenField)e.Row.FindControl("hfIsRowSelected");
-                oButton.Attributes.Add("onclick", "javascript:SelectDeSelectRow(" + hfIsRowSelected.UniqueID + ", " + Convert.ToInt32(e.Row.RowState) + "); return false;");
+                oButton.Attributes.Add("onclick", "javascript:SelectDeSelectRow('" + hfIsRowSelected.UniqueID + "', " + Convert.ToInt32(e.Row.RowState) + "); return false;");
 
             }
         }
