@@ -186,7 +186,10 @@ namespace FreePlay
         {
             DataPager pager = (DataPager)lvAllSecond.FindControl("DataPager");
             pager.SetPageProperties(e.StartRowIndex, e.MaximumRows, false);
-            LoadTopDramas();
+            intChannelID = Convert.ToInt32(Request.QueryString["CID"] ?? Session["ChanelID"]);
+            strDate = Request.QueryString["Date"];
+            intFID = Convert.ToInt32(Request.QueryString["fID"]);
+            if (txtSearch.Value.Trim().Length > 0) btnSearch_Click(sender, e); else LoadTopDramas();
         }
 
         protected void btnSearch_Click(object sender, EventArgs e)

@@ -135,7 +135,7 @@ namespace FreePlay
         {
             DataPager pager = (DataPager)lvAllSecond.FindControl("DataPager");
             pager.SetPageProperties(e.StartRowIndex, e.MaximumRows, false);
-            LoadTv();
+            if (txtSearch.Value.Trim().Length > 0) btnSearch_Click(sender, e); else LoadTv();
         }
 
     }
