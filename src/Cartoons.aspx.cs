@@ -8,7 +8,7 @@ namespace FreePlay
     public partial class Cartoons : System.Web.UI.Page
     {
         private int intCartoonID;
-        private string strSearchCriteria = string.Empty;
+        private string strSearchCriteria { get { return (string)ViewState["strSearchCriteria"] ?? string.Empty; } set { ViewState["strSearchCriteria"] = value; } }
         private string strDate = string.Empty;
 
         protected void Page_Load(object sender, EventArgs e)

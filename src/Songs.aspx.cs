@@ -22,7 +22,7 @@ namespace FreePlay
 
         #region Local Variables
 
-        string strCategory = string.Empty;
+        string strCategory { get { return (string)ViewState["strCategory"] ?? string.Empty; } set { ViewState["strCategory"] = value; } }
         string strSearchCriteria = string.Empty;
         int intSongID;
         string strSongSearchCat = string.Empty;
@@ -78,7 +78,7 @@ namespace FreePlay
             {
                 Controller objCtrl = new Controller();
 
-                if (strSearchCriteria != "" || strSongSearchCat != "" || strDate != "")
+                if (strSearchCriteria != "" || (strCategory == "" && (strSongSearchCat != "" || strDate != "")))
                 {
                     pnlLatest.Visible = false;
                     pnlHindi.Visible = false;
@@ -166,6 +166,7 @@ namespace FreePlay
         {
             DataPager pager = (DataPager)(lvAllSongs.FindControl("DataPager"));
             pager.SetPageProperties(e.StartRowIndex, e.MaximumRows, false);
+            if (strCategory == "") strSearchCriteria = string.Format("%{0}%", txtSearch.Value.Trim());
 
             LoadSongsInLvs();
         }
@@ -253,6 +254,7 @@ namespace FreePlay
                 if (txtSearch.Value.Trim().Length > 0)
                 {
                     strSearchCriteria = string.Format("%{0}%", txtSearch.Value.Trim());
+                    strCategory = string.Empty;
                     while (strSearchCriteria.Contains("%%"))
                     {
                         strSearchCriteria = strSearchCriteria.Replace("%%", "%");
