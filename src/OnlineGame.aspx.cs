@@ -206,6 +206,7 @@ namespace FreePlay
                 btnViewAll.Visible = true;
                 btnViewAll.Text = "View All";
                 DataPager dpAllGames = (DataPager)lvAllGames.FindControl("DataPager");
+                if (dpAllGames == null) return; // nothing found: the ListView drops its layout, pager included
                 dpAllGames.Visible = true;
                 dpAllGames.PageSize = 20;
             }
@@ -287,13 +288,17 @@ namespace FreePlay
         {
             DataPager dpAllGames = (DataPager)lvAllGames.FindControl("DataPager");
             dpAllGames.SetPageProperties(e.StartRowIndex, e.MaximumRows, false);
-            LoadAllGames();
+            if (lvAllGames.DataSource != null) lvAllGames.DataBind(); // PageSize set while a list is being loaded: page that list
+            else if (btnViewAll.Visible && txtSearch.Text.Trim().Length > 0) { strSearchCriteria = string.Format("%{0}%", txtSearch.Text.Trim()); SearchGame(); }
+            else if (btnViewAll.Visible && !string.IsNullOrEmpty(strDate)) SearchByReleaseYear();
+            else LoadAllGames();
         }
         /// <summary>
         /// event for view all posted game on single page
         /// </summary>
         protected void btnViewAll_Click(object sender, EventArgs e)
         {
+            ((IPageableItemContainer)lvAllGames).SetPageProperties(0, 20, false); // View All starts on its first page
             LoadAllGamesInOneView();
             DataPager dpAllGames = (DataPager)lvAllGames.FindControl("DataPager");
             dpAllGames.PageSize = 20;
@@ -312,6 +317,7 @@ namespace FreePlay
                 {
                     strSearchCriteria = strSearchCriteria.Replace("%%", "%");
                 }
+                ((IPageableItemContainer)lvAllGames).SetPageProperties(0, 20, false); // a new search starts on its first page
                 SearchGame();
             }
         }
