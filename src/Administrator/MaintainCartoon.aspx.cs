@@ -40,6 +40,7 @@ namespace FreePlay.Administrator
 
         protected void dgvCartoon_RowCommand(object sender, System.Web.UI.WebControls.GridViewCommandEventArgs e)
         {
+            if (e.CommandName == "Page") return; // the pager's command carries a page number, not a row index
             Session["OperationMode"] = "UPDATE";
             System.Int32 RowIndex = System.Convert.ToInt32(e.CommandArgument.ToString());
             System.Web.UI.WebControls.GridViewRow SelectedRow = this.dgvCartoon.Rows[RowIndex];
@@ -62,7 +63,7 @@ namespace FreePlay.Administrator
                 ErrorLabel.Text = string.Empty;
                 ErrorLabel.Visible = true;
             }
-            else if(e.CommandName == "Episode")
+            else if(e.CommandName == "Episode" && SelectedRow.Cells[1].Text != "0") // a cartoon without episodes has episode id 0
             {
                 //Cartoon episode data
                 CartoonEpisodeInfo objCartoonEpisode = new CartoonEpisodeInfo();
@@ -105,7 +106,7 @@ namespace FreePlay.Administrator
             {
                 System.Web.UI.WebControls.Button btnSelect = ((System.Web.UI.WebControls.Button)(e.Row.FindControl("btnSelect")));
                 System.Web.UI.WebControls.HiddenField hfSelect = ((System.Web.UI.WebControls.HiddenField)(e.Row.FindControl("hfIsRowSelected")));
-                btnSelect.Attributes.Add("onclick", "javascript:SelectDeSelectRow(" + hfSelect.UniqueID
+                btnSelect.Attributes.Add("onclick", "javascript:SelectDeSelectRow('" + hfSelect.UniqueID + "'"
                     + ", " + Convert.ToInt32(e.Row.RowState).ToString() + "); return false;");
             }
         }

@@ -260,7 +260,7 @@ namespace FreePlay.Administrator
             {
                 Button select = (Button)e.Row.FindControl("btnSelect");
                 HiddenField hf = (HiddenField)e.Row.FindControl("hfIsRowSelected");
-                select.Attributes.Add("onclick", "javascript:SelectDeSelectRow(" + hf.UniqueID + ", " + Convert.ToInt32(e.Row.RowState) + "); return false;");
+                select.Attributes.Add("onclick", "javascript:SelectDeSelectRow('" + hf.UniqueID + "', " + Convert.ToInt32(e.Row.RowState) + "); return false;");
             }
         }
 
@@ -525,6 +525,7 @@ namespace FreePlay.Administrator
 
         protected void dgvDrama_RowCommand(object sender, GridViewCommandEventArgs e)
         {
+            if (e.CommandName == "Page") return; // the pager's command carries a page number, not a row index
             Session["OperationMode"] = "UPDATE";
 
             int RowIndex = Convert.ToInt32(e.CommandArgument.ToString());
@@ -567,7 +568,7 @@ namespace FreePlay.Administrator
                 pnlAddDrama.Visible = true;
                 ErrorLabel.Visible = true;
             }
-            else if (e.CommandName == "Episode")
+            else if (e.CommandName == "Episode" && Row.Cells[2].Text != "&nbsp;") // a drama without episodes has no episode to edit
             {
                 Controller objController = new Controller();
                 DramaEpisodeInfo objMaintainDrama = new DramaEpisodeInfo();

@@ -235,7 +235,7 @@ namespace FreePlay.Administrator
             {
                 Button oButton = (Button)e.Row.FindControl("btnSelect");
                 HiddenField hfIsRowSelected = (HiddenField)e.Row.FindControl("hfIsRowSelected");
-                oButton.Attributes.Add("onclick", "javascript:SelectDeSelectRow(" + hfIsRowSelected.UniqueID + ", " + Convert.ToInt32(e.Row.RowState) + "); return false;");
+                oButton.Attributes.Add("onclick", "javascript:SelectDeSelectRow('" + hfIsRowSelected.UniqueID + "', " + Convert.ToInt32(e.Row.RowState) + "); return false;");
 
             }
         }
@@ -427,6 +427,7 @@ namespace FreePlay.Administrator
 
         protected void dgvSongs_RowCommand(object sender, GridViewCommandEventArgs e)
         {
+            if (e.CommandName == "Page") return; // the pager's command carries a page number, not a row index
             Session["OperationMode"] = "UPDATE";
 
             int RowInd = Convert.ToInt32(e.CommandArgument);
@@ -470,7 +471,7 @@ namespace FreePlay.Administrator
                 string dateEditor = todayYear + "-" + todayMonth + "-" + todayDay;
                  txtReleaseDate.Text = dateEditor;
             }
-            else if (e.CommandName == "Song")
+            else if (e.CommandName == "Song" && selectedRow.Cells[1].Text != "&nbsp;") // an album without songs has no song to edit
             {
                 SongPostInfo objSong = new SongPostInfo();
                 pnlAddSong.Visible = true;
