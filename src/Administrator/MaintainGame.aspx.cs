@@ -9,6 +9,10 @@ namespace FreePlay.Administrator
 {
     public partial class MaintainGame : System.Web.UI.Page
     {
+        // Mono writes a multi-line TextBox's text after a line break and the writer's indentation, which browsers post back
+        // as part of the text; render without indentation so that the text comes back as it was.
+        protected override System.Web.UI.HtmlTextWriter CreateHtmlTextWriter(System.IO.TextWriter tw) { return new System.Web.UI.HtmlTextWriter(tw, string.Empty); }
+
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)
@@ -130,7 +134,7 @@ namespace FreePlay.Administrator
             {
                 Button selectButton = (Button)e.Row.FindControl("btnSelect");
                 HiddenField hfRowStatus = (HiddenField)e.Row.FindControl("hfIsRowSelected");
-                selectButton.Attributes.Add("onclick", "javascript:SelectDeSelectRow(" + hfRowStatus.UniqueID + ", " + Convert.ToInt32(e.Row.RowState) + "); return false;");
+                selectButton.Attributes.Add("onclick", "javascript:SelectDeSelectRow('" + hfRowStatus.UniqueID + "', " + Convert.ToInt32(e.Row.RowState) + "); return false;");
             }
         }
         protected void dgvGame_SelectedIndexChanging(object sender, GridViewSelectEventArgs e)

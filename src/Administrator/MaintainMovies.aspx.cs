@@ -17,6 +17,10 @@ namespace FreePlay.Administrator
 {
     public partial class MaintainMovies : System.Web.UI.Page
     {
+        // Mono writes a multi-line TextBox's text after a line break and the writer's indentation, which browsers post back
+        // as part of the text; render without indentation so that the text comes back as it was.
+        protected override System.Web.UI.HtmlTextWriter CreateHtmlTextWriter(System.IO.TextWriter tw) { return new System.Web.UI.HtmlTextWriter(tw, string.Empty); }
+
         string Conn;
 
         protected void Page_Load(object sender, EventArgs e)
@@ -111,7 +115,7 @@ namespace FreePlay.Administrator
             {
                 Button btnSelect = ((Button)e.Row.FindControl("btnSelect"));
                 HiddenField hfIsRowSelected = ((HiddenField)e.Row.FindControl("hfIsRowSelected"));
-                btnSelect.Attributes.Add("onclick", "javascript:SelectDeSelectRow(" + hfIsRowSelected.UniqueID + ", "
+                btnSelect.Attributes.Add("onclick", "javascript:SelectDeSelectRow('" + hfIsRowSelected.UniqueID + "', "
                     + Convert.ToInt32(e.Row.RowState) + "); return false;");
             }
         }
