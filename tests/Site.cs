@@ -10,6 +10,9 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Npgsql;
 
+// The tests share one site and one database, and some read "newest" or first-page lists: run them one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace FreePlay.Tests
 {
     public class Browser
