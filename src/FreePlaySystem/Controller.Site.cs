@@ -127,9 +127,7 @@ namespace FreePlaySystem
         {
             try
             {
-                DataSet ods = GetDataSet(strConn,
-                    "SELECT pkID, varName, varImagePath FROM tblSliderMain ORDER BY pkID DESC");
-                return ods;
+                return GetSliderMainImages(strConn);
             }
             catch (Exception)
             {
