@@ -73,8 +73,8 @@ namespace FreePlay.Tests
         {
             string strLessViewed = Db.Unique("Less");
             string strMostViewed = Db.Unique("Most");
-            Db.Scalar("INSERT INTO tblGame (varTitle, dtReleaseDate, intViewCounter) VALUES (@p0, '2020-01-01', 2000000000), (@p1, '2020-01-01', 2000000001)",
-                strLessViewed, strMostViewed);
+            Db.Scalar("INSERT INTO tblGame (varTitle, dtReleaseDate, intViewCounter) SELECT strTitle, '2020-01-01', intAbove + (SELECT COALESCE(MAX(intViewCounter), 0) FROM tblGame) " +
+                "FROM (VALUES (@p0, 1), (@p1, 2)) AS v (strTitle, intAbove)", strLessViewed, strMostViewed);
             Browser objBrowser = new Browser();
             await objBrowser.Get("Default.aspx");
 
