@@ -164,8 +164,7 @@ namespace FreePlaySystem
         {
             try
             {
-                return GetDataSet(strConn,
-                    "SELECT pkDramaChannelID, varChannelName, varChannelLogo FROM tblDramaChannel ORDER BY varChannelName, pkDramaChannelID");
+                return GetDramaChannelList(strConn);
             }
             catch (Exception)
             {

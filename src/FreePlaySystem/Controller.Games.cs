@@ -155,7 +155,7 @@ namespace FreePlaySystem
         {
             try
             {
-                return GetDataSet(strConn, "SELECT " + strGameColumns + " FROM tblGame ORDER BY pkGameID DESC");
+                return GetGamePreviewList(strConn, "AllGame");
             }
             catch (Exception)
             {
@@ -320,7 +320,7 @@ namespace FreePlaySystem
         {
             try
             {
-                return GetDataSet(strConn, "SELECT " + strOnlineGameColumns + " FROM tblOnlineGame ORDER BY pkGameID DESC");
+                return GetOnlineGamePreviewList(strConn, "AllGame");
             }
             catch (Exception)
             {
