@@ -121,6 +121,7 @@ namespace FreePlay
                 txtMovieCast.InnerText = objMoviesInfo.MovieCast;
                 txtMovieGene.InnerText = objMoviesInfo.MovieGene;
                 txtMovieQuality.InnerText = objMoviesInfo.MovieQuality;
+                txtMovieLanguage.InnerText = objMoviesInfo.MovieLanguage;
                 
                 Session["DownloadLink"] = objMoviesInfo.DownloadLink;
                                     

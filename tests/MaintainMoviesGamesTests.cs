@@ -101,6 +101,7 @@ namespace FreePlay.Tests
 
             object objID = Scalar(objPage, objPage.Key, strName, objPage.NameColumn);
             Assert.NotNull(objID);
+            Assert.Contains("Record Saved Successfully", objBrowser.Html);
             string strPoster = (string)Scalar(objPage, objPage.PosterColumn, objID);
             Assert.EndsWith(".png", strPoster);
             Browser objVisitor = new Browser();

@@ -135,6 +135,8 @@ namespace FreePlay.Tests
             await b.PostBack(F("txtMetaTitle", "New"), "btnAddCartoonSave");
             Assert.Equal("New/Desc/K", Sql("SELECT concat_ws('/', varMetaTitle, varDescription, varMetaKeyWord) FROM tblCartoon WHERE pkCartoonID = @p0", cartoonId));
             await Command(b, "dgvCartoon", episode, "Episode");
+            await b.PostBack(F("txtEpisodeLink", ""), "btnAddEpisodeSave");
+            Assert.Contains("<br />Episode Link is Required", b.Html);
             await b.PostBack(F("txtEpisodeLink", "New"), "btnAddEpisodeSave");
             Assert.Equal("New/2020-02-03/" + cartoonId, Sql("SELECT concat_ws('/', varEpisodeLink, dteEpisodeDate, fkCartoonID) FROM tblCartoonEpisode " +
                 "WHERE varEpisodeTitle = @p0", episode));

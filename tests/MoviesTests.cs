@@ -116,14 +116,14 @@ namespace FreePlay.Tests
         {
             string strName = Db.Unique("Post");
             int intID = (int)Db.Scalar("INSERT INTO tblMovie (varMovieCategory, varMovieName, dteReleaseDate, varMovieCast, varMovieProducer, " +
-                "varMovieDirector, varMovieGenre, varMovieQuality, varDetails, varDownloadLink, varPosterImage, varImage4, varMovieMetaKeyWord, intViewsCounter) " +
-                "VALUES ('Hollywood', @p0, '2001-02-03', 'Cast Member', 'Pro Ducer', 'Di Rector', 'Action, Drama', 'DVDRip', 'A story.', " +
+                "varMovieDirector, varMovieLanguage, varMovieGenre, varMovieQuality, varDetails, varDownloadLink, varPosterImage, varImage4, varMovieMetaKeyWord, intViewsCounter) " +
+                "VALUES ('Hollywood', @p0, '2001-02-03', 'Cast Member', 'Pro Ducer', 'Di Rector', 'Urdu', 'Action, Drama', 'DVDRip', 'A story.', " +
                 "'http://example.com/m.mp4', 'poster.png', 'four.png', 'kw1, kw2', 41) RETURNING pkMovieID", strName);
 
             // a fresh session: the page must not rely on another page having set the connection
             string strHtml = await new Browser().Get("MoviesPost.aspx?ID=" + intID);
 
-            foreach (string strText in new[] { strName, "Cast Member", "Pro Ducer", "Di Rector", "Action, Drama", "DVDRip", "A story.", "02-03-2001",
+            foreach (string strText in new[] { strName, "Cast Member", "Pro Ducer", "Di Rector", "txtMovieLanguage\">Urdu<", "Action, Drama", "DVDRip", "A story.", "02-03-2001",
                 "src=\"http://example.com/m.mp4\"", "href=\"http://example.com/m.mp4\"", "Images/Movies/poster.png", "Images/Movies/four.png", "content=\"kw1, kw2\"" })
                 Assert.Contains(strText, strHtml);
             Assert.Contains("txtNoOfViews\">42<", strHtml);

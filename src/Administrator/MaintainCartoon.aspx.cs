@@ -378,7 +378,7 @@ namespace FreePlay.Administrator
             if (string.IsNullOrEmpty(txtEpisodeLink.Text))
             {
                 IsValid = false;
-                this.ErrorLabel.Text += "<br />Description is required";
+                this.ErrorLabel.Text += "<br />Episode Link is Required";
             }
 
             if (IsValid == false)

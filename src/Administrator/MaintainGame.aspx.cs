@@ -342,6 +342,7 @@ namespace FreePlay.Administrator
                     LoadGameList();
                     if (Convert.ToInt32(hfGameID.Value) > 0)
                         errExceptionBox.Text = "Record Saved Successfully";
+                    errExceptionBox.Visible = true;
                 }
                 catch (Exception ex)
                 {
