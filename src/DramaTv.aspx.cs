@@ -203,7 +203,7 @@ namespace FreePlay
                 }
             }
             catch (Exception)
-            { }
+            { throw; }
         }
     }
 }

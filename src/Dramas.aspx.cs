@@ -88,7 +88,7 @@ namespace FreePlay
                 }
             }
             catch (Exception)
-            { }
+            { throw; }
         }
 
         protected void btnViewAll_Click(object sender, EventArgs e)

@@ -12,9 +12,9 @@ namespace FreePlay
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            Session["_strDBConn"] = ConfigurationManager.ConnectionStrings["connPROD"].ConnectionString;
             if (!IsPostBack)
             {
-                Session["_strDBConn"] = ConfigurationManager.ConnectionStrings["connPROD"].ConnectionString;
                 LoadSliderGames();
             }
         }

@@ -66,6 +66,10 @@ namespace FreePlay.Tests
             await objBrowser.Get("Administrator/MainSliderMain.aspx");
             await objBrowser.PostBack(null, "btnAddNew");
             await objBrowser.PostBack(new Dictionary<string, string> { { "txtName", strName } }, "btnSave", objFiles:
+                new Dictionary<string, (string, byte[])> { { "FileUploadPosterImage", ("slide.aspx", Images.Png) } });
+            Assert.Contains("Only image files can be uploaded", objBrowser.Html);
+            Assert.Equal(0L, (long)Db.Scalar("SELECT COUNT(*) FROM tblSliderMain WHERE varName = @p0", strName));
+            await objBrowser.PostBack(new Dictionary<string, string> { { "txtName", strName } }, "btnSave", objFiles:
                 new Dictionary<string, (string, byte[])> { { "FileUploadPosterImage", ("slide.png", Images.Png) } });
             Assert.Contains("Record Saved Successfully", objBrowser.Html);
             string strImage = (string)Db.Scalar("SELECT varImagePath FROM tblSliderMain WHERE varName = @p0", strName);
@@ -121,6 +125,10 @@ namespace FreePlay.Tests
                 objFiles: new Dictionary<string, (string, byte[])> { { "FileUploadPosterImage", ("notes.txt", System.Text.Encoding.UTF8.GetBytes("text")) } });
             Assert.Contains("Poster Image must be an image file", strHtml);
             Assert.DoesNotContain("Select Movie Category", strHtml);
+            Assert.DoesNotContain("Record Saved Successfully", strHtml);
+            strHtml = await objBrowser.PostBack(null, "btnSave",
+                objFiles: new Dictionary<string, (string, byte[])> { { "FileUploadPosterImage", ("poster.svg", System.Text.Encoding.UTF8.GetBytes("<svg/>")) } });
+            Assert.Contains("Poster Image must be an image file", strHtml);
             Assert.DoesNotContain("Record Saved Successfully", strHtml);
         }
     }

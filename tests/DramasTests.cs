@@ -80,6 +80,13 @@ namespace FreePlay.Tests
             strPanel = Panel(await PageTwo(objBrowser), "pnlAllSecond");
             Assert.Single(Regex.Matches(strPanel, "DramasPost.aspx"));
             Assert.Contains(Link(intIDs.First()), strPanel);
+
+            // A search posted after the session has expired still finds the drama.
+            objBrowser = new Browser();
+            await objBrowser.Get("Dramas.aspx");
+            objBrowser.ExpireSession();
+            strHtml = await objBrowser.PostBack(new Dictionary<string, string> { { "txtSearch", strPrefix } }, "kk");
+            Assert.Contains(Link(intIDs.Last()), Panel(strHtml, "pnlAllSecond"));
         }
 
         [Fact]

@@ -23,8 +23,8 @@ namespace FreePlay.Tests
             {
                 Table = "tblMovie", Key = "pkMovieID", NameColumn = "varMovieName", NameField = "txtTitle",
                 PosterField = "FileUploadPosterImage", PosterColumn = "varPosterImage", ImageField = "FileUploadImage1", ImageColumn = "varImage1", ImageFolder = "Movies",
-                InsertSql = "INSERT INTO tblMovie (varMovieCategory, varMovieName, dteReleaseDate, varMovieQuality, varMovieGenre, varPosterImage) " +
-                            "VALUES ('Hollywood', @p0, '2001-02-03', 'DVDRip', 'Comedy,Horror', 'kept.png') RETURNING pkMovieID",
+                InsertSql = "INSERT INTO tblMovie (varMovieCategory, varMovieName, dteReleaseDate, varMovieQuality, varMovieGenre, varPosterImage, varImage1) " +
+                            "VALUES ('Hollywood', @p0, '2001-02-03', 'DVDRip', 'Comedy,Horror', 'kept.png', 'kept.png') RETURNING pkMovieID",
                 Fields = new Dictionary<string, string> {
                     { "txtMovieCategory", "Bollywood" }, { "txtReleaseDate", "2999-12-31" }, { "txtDetails", "S" }, { "txtMetaTitle", "M" },
                     { "txtMetaDescription", "D" }, { "txtMetaKeyword", "K" }, { "txtCast", "C" }, { "txtProducer", "P" },
@@ -38,7 +38,8 @@ namespace FreePlay.Tests
             ["Game"] = new AdminPage
             {
                 Table = "tblGame", NameField = "txtGameTitle", PosterField = "txtPosterImage", PosterColumn = "varImage1", ImageField = "txtImage2", ImageColumn = "varImage2", ImageFolder = "Games",
-                InsertSql = "INSERT INTO tblGame (varTitle, dtReleaseDate, varOverview, varImage1) VALUES (@p0, '2001-02-03', 'Overview', 'kept.png') RETURNING pkGameID",
+                InsertSql = "INSERT INTO tblGame (varTitle, dtReleaseDate, varOverview, varImage1, varImage2) VALUES (@p0, '2001-02-03', 'Overview', 'kept.png', 'kept.png') " +
+                            "RETURNING pkGameID",
                 Fields = new Dictionary<string, string> {
                     { "txtMetaTitle", "M" }, { "txtMetaDescription", "D" }, { "txtMetaKeyword", "K" }, { "txtReleaseDate", "2020-05-06" },
                     { "txtSystemRequirements", "4" }, { "txtOverview", "Overview" }, { "txtFeatures", "F" }, { "txtDownloadLink", "g" } },
@@ -138,6 +139,16 @@ namespace FreePlay.Tests
             await objBrowser.PostBack(strFields, objPage.SaveButton);
             Assert.Equal(strNewName, Scalar(objPage, objPage.NameColumn, objID));
             Assert.Equal("kept.png", Scalar(objPage, objPage.PosterColumn, objID));
+            if (objPage.ImageColumn == null) return;
+
+            // Saving again keeps the gallery image; Add New then starts a record without it.
+            await objBrowser.PostBack(null, objPage.SaveButton);
+            Assert.Equal("kept.png", Scalar(objPage, objPage.ImageColumn, objID));
+            string strAdded = Db.Unique(strPage);
+            await objBrowser.PostBack(null, "btnAddNew");
+            await objBrowser.PostBack(Fields(objPage, strAdded), objPage.SaveButton, objFiles: new Dictionary<string, (string, byte[])> {
+                { objPage.PosterField, ("poster.png", Images.Png) } });
+            Assert.Equal("", Scalar(objPage, objPage.ImageColumn, strAdded, objPage.NameColumn));
         }
 
         [Theory, MemberData(nameof(All))]
@@ -169,19 +180,20 @@ namespace FreePlay.Tests
                 Assert.Contains("<br />" + strError, objBrowser.Html.Replace("<br/> ", "<br />"));
         }
 
-        [Theory]
-        [InlineData("Movies")]
-        [InlineData("OnlineGame")]
+        [Theory, MemberData(nameof(All))]
         public async Task FileThatIsNotAnImageIsRefused(string strPage)
         {
             AdminPage objPage = Pages[strPage];
             string strName = Db.Unique(strPage);
             Browser objBrowser = await Open(strPage, true);
-            await objBrowser.PostBack(Fields(objPage, strName), objPage.SaveButton, objFiles: new Dictionary<string, (string, byte[])> {
-                { objPage.PosterField, ("poster.aspx", System.Text.Encoding.UTF8.GetBytes("<% %>")) } });
+            foreach (string strFile in new[] { "poster.aspx", "poster.svg" })
+            {
+                await objBrowser.PostBack(Fields(objPage, strName), objPage.SaveButton, objFiles: new Dictionary<string, (string, byte[])> {
+                    { objPage.PosterField, (strFile, System.Text.Encoding.UTF8.GetBytes(strFile.EndsWith(".svg") ? "<svg/>" : "<% %>")) } });
 
-            Assert.Contains("Only image files can be uploaded", objBrowser.Html);
-            Assert.Null(Scalar(objPage, objPage.Key, strName, objPage.NameColumn));
+                Assert.Contains("Only image files can be uploaded", objBrowser.Html);
+                Assert.Null(Scalar(objPage, objPage.Key, strName, objPage.NameColumn));
+            }
         }
     }
 }

@@ -64,6 +64,11 @@ namespace FreePlay.Tests
             await Command(b, "dgvSongs", song, "Album");
             await b.PostBack(F("txtDirector", "New"), "btnSave");
             Assert.Equal("New/S/Pakistani", Sql("SELECT concat_ws('/', varMusicDirector, varSinger, varSongsCategory) FROM tblAlbum WHERE pkAlbumID = @p0", albumId));
+            // Opening the song form does not turn the open album's save into an add.
+            await b.PostBack(strButton: "btnAddSong");
+            await b.PostBack(F("txtSinger", "New"), "btnSave");
+            Assert.Equal("New/New", Sql("SELECT concat_ws('/', varMusicDirector, varSinger) FROM tblAlbum WHERE pkAlbumID = @p0", albumId));
+            Assert.Equal(1L, Count("tblAlbum", "varAlbumName", album));
             await Command(b, "dgvSongs", song, "Song");
             await b.PostBack(F("txtSongName", song + "x"), "btnSaveSong");
             Assert.Equal(album + "/a", Sql("SELECT concat_ws('/', varAlbumName, varPlayLink120) FROM tblSong JOIN tblAlbum ON pkAlbumID = fkAlbumID " +
@@ -82,10 +87,17 @@ namespace FreePlay.Tests
         {
             string channel = Db.Unique("Channel"), drama = Db.Unique("Drama"), episode = Db.Unique("E"), gone = Db.Unique("E"), empty = Db.Unique("Drama");
             Browser b = await Open("MaintainDrama.aspx");
+            await Form(b, "btnAddChannel", F("txtChannelAdd", channel), "pnlAddChannelbtnSave", File("txtChannelLogo", "l.aspx"));
+            Assert.Contains("Only image files can be uploaded", b.Html);
+            Assert.Equal(0L, Count("tblDramaChannel", "varChannelName", channel));
             await Form(b, "btnAddChannel", F("txtChannelAdd", channel), "pnlAddChannelbtnSave", File("txtChannelLogo", "l.png"));
             object channelId = Sql("SELECT pkDramaChannelID FROM tblDramaChannel WHERE varChannelName = @p0", channel);
-            await Form(b, "btnAddDrama", F("txtChannelSelect", channelId.ToString(), "txtDramaAdd", drama, "txtMetaTitle", "M", "txtMetaDescription", "D",
-                "txtMetaKeyword", "K", "txtDescription", "Desc", "txtReleaseDate", "2000-01-01"), "pnlAddDramabtnSave", File("txtDramaImage", "d.png"));
+            Dictionary<string, string> fields = F("txtChannelSelect", channelId.ToString(), "txtDramaAdd", drama, "txtMetaTitle", "M", "txtMetaDescription", "D",
+                "txtMetaKeyword", "K", "txtDescription", "Desc", "txtReleaseDate", "2000-01-01");
+            await Form(b, "btnAddDrama", fields, "pnlAddDramabtnSave", File("txtDramaImage", "d.aspx"));
+            Assert.Contains("Only image files can be uploaded", b.Html);
+            Assert.Equal(0L, Count("tblDrama", "varDramaName", drama));
+            await Form(b, "btnAddDrama", fields, "pnlAddDramabtnSave", File("txtDramaImage", "d.png"));
             object dramaId = Sql("SELECT pkDramaID FROM tblDrama WHERE varDramaName = @p0", drama);
             await Form(b, "btnAddEpisode", F("txtDramaSelect", dramaId.ToString(), "txtEpisodeDate", "2020-02-03", "txtEpisodeNumber", episode,
                 "txtEpisodeLink", "link", "txtEpisodeMetaTitle", "meta"), "pnlAddEpisodebtnSave");
@@ -105,6 +117,14 @@ namespace FreePlay.Tests
             await b.PostBack(F("txtEpisodeLink", "New"), "pnlAddEpisodebtnSave");
             Assert.Equal("New/2020-02-03/" + dramaId, Sql("SELECT concat_ws('/', varEpisodeEmbedLink, dteEpisodeDate, fkDramaID) FROM tblDramaEpisode " +
                 "WHERE varEpisodeNumber = @p0", episode));
+            // Opening another form does not turn the open drama's or episode's save into an add.
+            await b.PostBack(strButton: "btnAddChannel");
+            await b.PostBack(F("txtMetaKeyword", "Newer"), "pnlAddDramabtnSave");
+            await b.PostBack(F("txtEpisodeLink", "Newer"), "pnlAddEpisodebtnSave");
+            Assert.Equal("Newer/Newer", Sql("SELECT concat_ws('/', varDramaMetaKeyWord, varEpisodeEmbedLink) FROM tblDrama JOIN tblDramaEpisode ON fkDramaID = pkDramaID " +
+                "WHERE varEpisodeNumber = @p0", episode));
+            Assert.Equal(1L, Count("tblDrama", "varDramaName", drama));
+            Assert.Equal(1L, Count("tblDramaEpisode", "varEpisodeNumber", episode));
 
             await Delete(b, gone);
             Assert.Equal(1L, Count("tblDramaEpisode", "fkDramaID", dramaId));
@@ -140,6 +160,11 @@ namespace FreePlay.Tests
             await b.PostBack(F("txtEpisodeLink", "New"), "btnAddEpisodeSave");
             Assert.Equal("New/2020-02-03/" + cartoonId, Sql("SELECT concat_ws('/', varEpisodeLink, dteEpisodeDate, fkCartoonID) FROM tblCartoonEpisode " +
                 "WHERE varEpisodeTitle = @p0", episode));
+            // Opening the episode form does not turn the open cartoon's save into an add.
+            await b.PostBack(strButton: "btnAddEpisode");
+            await b.PostBack(F("txtMetaTitle", "Newer"), "btnAddCartoonSave");
+            Assert.Equal("Newer", Sql("SELECT varMetaTitle FROM tblCartoon WHERE pkCartoonID = @p0", cartoonId));
+            Assert.Equal(1L, Count("tblCartoon", "varCartoonName", cartoon));
 
             await Delete(b, gone);
             Assert.Equal(101L, Count("tblCartoonEpisode", "fkCartoonID", cartoonId));
@@ -158,9 +183,12 @@ namespace FreePlay.Tests
             Browser b = await Open("MaintainSongs.aspx");
             await Errors(b, "btnAddSong", "btnSaveSong", 4);
             await Errors(b, "btnAddNew", "btnSave", 11);
-            await b.PostBack(Album(album), "btnSave", objFiles: File("txtPosterImage", "p.txt"));
-            Assert.Contains("Poster Image must be an image file", b.Html);
-            Assert.Equal(0L, Count("tblAlbum", "varAlbumName", album));
+            foreach (string name in new[] { "p.txt", "p.svg" })
+            {
+                await b.PostBack(Album(album), "btnSave", objFiles: File("txtPosterImage", name));
+                Assert.Contains("Poster Image must be an image file", b.Html);
+                Assert.Equal(0L, Count("tblAlbum", "varAlbumName", album));
+            }
 
             await b.Get("Administrator/MaintainDrama.aspx");
             await Errors(b, "btnAddChannel", "pnlAddChannelbtnSave", 2);

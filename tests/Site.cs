@@ -19,12 +19,19 @@ namespace FreePlay.Tests
     {
         public const string Root = "http://127.0.0.1:8080/";
         private readonly HttpClient objClient;
+        private readonly CookieContainer objCookies = new CookieContainer();
         public string Html { get; private set; }
         public string Url { get; private set; }
 
         public Browser()
         {
-            objClient = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() }) { BaseAddress = new Uri(Root) };
+            objClient = new HttpClient(new HttpClientHandler { CookieContainer = objCookies }) { BaseAddress = new Uri(Root) };
+        }
+
+        /// <summary>Drops the session cookie, as when the session expires; the page and its form stay.</summary>
+        public void ExpireSession()
+        {
+            foreach (Cookie objCookie in objCookies.GetCookies(new Uri(Root))) objCookie.Expired = true;
         }
 
         public async Task<string> Get(string strUrl)

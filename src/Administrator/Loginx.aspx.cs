@@ -79,7 +79,7 @@ namespace FreePlay.Administrator
 
                     if (objCtrl.ValidateLogin(Session["_strDBConn"].ToString(), objAdminInfo) > 0)
                     {
-                        Session["_AdminLoggedIn"] = txtUserName.ToString();
+                        Session["_AdminLoggedIn"] = txtUserName.Text.Trim();
                         Response.Redirect("Home.aspx");
                         errEmailPasswordInvalid.Visible = false;
                     }

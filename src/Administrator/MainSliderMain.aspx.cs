@@ -195,7 +195,7 @@ namespace FreePlay.Administrator
 
         private string UploadFile()
         {
-            string strExtension = System.IO.Path.GetExtension(FileUploadPosterImage.FileName.Trim());
+            string strExtension = MaintainMovies.GetImageExtension(FileUploadPosterImage);
             string strFileName = string.Format("{0}{1}{2}", "UPC", DateTime.Now.ToString("HHmmssffffff"), strExtension);
             FileUploadPosterImage.PostedFile.SaveAs(Server.MapPath("../Images/SliderMain/" + strFileName));
             return strFileName;

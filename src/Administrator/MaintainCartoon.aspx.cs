@@ -41,13 +41,13 @@ namespace FreePlay.Administrator
         protected void dgvCartoon_RowCommand(object sender, System.Web.UI.WebControls.GridViewCommandEventArgs e)
         {
             if (e.CommandName == "Page") return; // the pager's command carries a page number, not a row index
-            Session["OperationMode"] = "UPDATE";
             System.Int32 RowIndex = System.Convert.ToInt32(e.CommandArgument.ToString());
             System.Web.UI.WebControls.GridViewRow SelectedRow = this.dgvCartoon.Rows[RowIndex];
             Controller objController = new Controller();
             
             if (e.CommandName == "Cartoon")
             {
+                Session["OperationMode"] = "UPDATE";
                 CartoonInfo objCartoon = new CartoonInfo();
                 objCartoon = objController.GetCartoonData(Session["_strDBConn"].ToString(),int.Parse(SelectedRow.Cells[0].Text));
 
@@ -65,6 +65,7 @@ namespace FreePlay.Administrator
             }
             else if(e.CommandName == "Episode" && SelectedRow.Cells[1].Text != "0") // a cartoon without episodes has episode id 0
             {
+                Session["EpisodeOperationMode"] = "UPDATE";
                 //Cartoon episode data
                 CartoonEpisodeInfo objCartoonEpisode = new CartoonEpisodeInfo();
                 //Bind cartoon Name
@@ -203,7 +204,7 @@ namespace FreePlay.Administrator
             return newFileName;
         }
 
-        private static bool IsImageExtension(string extension)
+        internal static bool IsImageExtension(string extension)
         {
             if (string.IsNullOrEmpty(extension))
             {
@@ -271,7 +272,7 @@ namespace FreePlay.Administrator
         #region Add / Edit Cartoon episode
         protected void btnAddEpisode_Click(object sender, System.EventArgs e)
         {
-            Session["OperationMode"] = "INSERT";
+            Session["EpisodeOperationMode"] = "INSERT";
            
                 Controller objController = new Controller();
                 this.txtSelectCartoon.DataSource = null;
@@ -334,7 +335,7 @@ namespace FreePlay.Administrator
             objCartoonEpisode.EpisodeLink = this.txtEpisodeLink.Text.Trim();
             objCartoonEpisode.dteEpisodeDate = this.txtEpisodeDate.Text;
 
-            if (Session["OperationMode"].ToString() == "INSERT")
+            if (Session["EpisodeOperationMode"].ToString() == "INSERT")
             {
                 hfEpisodeID.Value = objController.AddCartoonEpisode(Session["_strDBConn"].ToString(),objCartoonEpisode).ToString();
             }

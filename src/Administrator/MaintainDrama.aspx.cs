@@ -51,7 +51,7 @@ namespace FreePlay.Administrator
         {
             try
             {
-                Session["OperationMode"] = "INSERT";
+                Session["ChannelOperationMode"] = "INSERT";
                 txtChannelAdd.Text = string.Empty;
                 Controller objController = new Controller();
                 txtChannelList.DataSource = null;
@@ -107,7 +107,7 @@ namespace FreePlay.Administrator
 
         protected void btnAddEpisode_Click(object sender, EventArgs e)
         {
-            Session["OperationMode"] = "INSERT";
+            Session["EpisodeOperationMode"] = "INSERT";
 
             Controller objController = new Controller();
             txtDramaSelect.DataSource = null;
@@ -176,7 +176,7 @@ namespace FreePlay.Administrator
             objBasicTeam.ChannelName = txtChannelAdd.Text.Trim();
             objBasicTeam.ChannelLogo = strPhotoName;
 
-            if (Session["OperationMode"].ToString() == "INSERT")
+            if (Session["ChannelOperationMode"].ToString() == "INSERT")
             {
                 hfChannelID.Value = objController.AddDramaChannel(Session["_strDBConn"].ToString(), objBasicTeam).ToString();
             }
@@ -191,7 +191,7 @@ namespace FreePlay.Administrator
 
         private string UploadLogo()
         {
-            string strDocExt = Path.GetExtension(txtChannelLogo.FileName.Trim());
+            string strDocExt = MaintainMovies.GetImageExtension(txtChannelLogo);
             string newfile = string.Format("{0}{1}{2}", "DRMA", DateTime.Now.ToString("HHmmssffffff"), strDocExt);
             txtChannelLogo.PostedFile.SaveAs(Server.MapPath("../Images/Dramas/" + newfile));
             return newfile;
@@ -210,13 +210,13 @@ namespace FreePlay.Administrator
                 ErrorLabel.Text += "<br />Channel Title is Required";
             }
 
-            if (Session["OperationMode"].ToString() == "INSERT" && string.IsNullOrEmpty(txtChannelLogo.FileName))
+            if (Session["ChannelOperationMode"].ToString() == "INSERT" && string.IsNullOrEmpty(txtChannelLogo.FileName))
             {
                 flag = false;
                 ErrorLabel.Text += "<br />Channerl Logo is Required";
             }
 
-            if (Session["OperationMode"].ToString() == "UPDATE" && string.IsNullOrEmpty(txtChannelLogo.FileName) && string.IsNullOrEmpty(hfChannelLogo.Value))
+            if (Session["ChannelOperationMode"].ToString() == "UPDATE" && string.IsNullOrEmpty(txtChannelLogo.FileName) && string.IsNullOrEmpty(hfChannelLogo.Value))
             {
                 flag = false;
                 ErrorLabel.Text += "<br />Channerl Logo is Required";
@@ -333,7 +333,7 @@ namespace FreePlay.Administrator
 
         private string UploadDramaImage()
         {
-            string strDocExt = Path.GetExtension(txtDramaImage.FileName.Trim());
+            string strDocExt = MaintainMovies.GetImageExtension(txtDramaImage);
             string newfile = string.Format("{0}{1}{2}", "DRMA", DateTime.Now.ToString("HHmmssffffff"), strDocExt);
             txtDramaImage.PostedFile.SaveAs(Server.MapPath("../Images/Dramas/" + newfile));
             return newfile;
@@ -463,7 +463,7 @@ namespace FreePlay.Administrator
             objMaintainDrama.EpisodeEmbedLink = txtEpisodeLink.Text.Trim();
             objMaintainDrama.EpisodeMetaTitle = txtEpisodeMetaTitle.Text.Trim();
 
-            if (Session["OperationMode"].ToString() == "INSERT")
+            if (Session["EpisodeOperationMode"].ToString() == "INSERT")
             {
                 hfEpisodeID.Value = objController.AddDramaEpisode(Session["_strDBConn"].ToString(), objMaintainDrama).ToString();
             }
@@ -526,13 +526,13 @@ namespace FreePlay.Administrator
         protected void dgvDrama_RowCommand(object sender, GridViewCommandEventArgs e)
         {
             if (e.CommandName == "Page") return; // the pager's command carries a page number, not a row index
-            Session["OperationMode"] = "UPDATE";
 
             int RowIndex = Convert.ToInt32(e.CommandArgument.ToString());
             GridViewRow Row = dgvDrama.Rows[RowIndex];
 
             if (e.CommandName == "Drama")
             {
+                Session["OperationMode"] = "UPDATE";
                 Controller objController = new Controller();
                 DramaInfo objMaintainDrama = new DramaInfo();
 
@@ -570,6 +570,7 @@ namespace FreePlay.Administrator
             }
             else if (e.CommandName == "Episode" && Row.Cells[2].Text != "&nbsp;") // a drama without episodes has no episode to edit
             {
+                Session["EpisodeOperationMode"] = "UPDATE";
                 Controller objController = new Controller();
                 DramaEpisodeInfo objMaintainDrama = new DramaEpisodeInfo();
 

@@ -174,7 +174,7 @@ namespace FreePlay.Administrator
 
         private String UploadFilePosterImage()
         {
-            string FileName = Path.GetExtension(txtPosterImage.FileName.Trim());
+            string FileName = MaintainMovies.GetImageExtension(txtPosterImage);
 
             string savePath = string.Format("{0}{1}{2}", "GME",
                             DateTime.Now.ToString("HHmmssffffff"), FileName);
@@ -185,7 +185,7 @@ namespace FreePlay.Administrator
 
         private String UploadFile2()
         {
-            string FileName = Path.GetExtension(txtImage2.FileName.Trim());
+            string FileName = MaintainMovies.GetImageExtension(txtImage2);
 
             string savePath1 = string.Format("{0}{1}{2}", "GME",
                             DateTime.Now.ToString("HHmmssffffff"), FileName);
@@ -196,7 +196,7 @@ namespace FreePlay.Administrator
 
         private String UploadFile3()
         {
-            string FileName = Path.GetExtension(txtImage3.FileName.Trim());
+            string FileName = MaintainMovies.GetImageExtension(txtImage3);
 
             string savePath2 = string.Format("{0}{1}{2}", "GME",
                             DateTime.Now.ToString("HHmmssffffff"), FileName);
@@ -207,7 +207,7 @@ namespace FreePlay.Administrator
 
         private String UploadFile4()
         {
-            string FileName = Path.GetExtension(txtImage4.FileName.Trim());
+            string FileName = MaintainMovies.GetImageExtension(txtImage4);
 
             string savePath3 = string.Format("{0}{1}{2}", "GME",
                             DateTime.Now.ToString("HHmmssffffff"), FileName);
@@ -320,6 +320,9 @@ namespace FreePlay.Administrator
             txtFeatures.Text = string.Empty;
             txtDownloadLink.Text = string.Empty;
             txtTrailerLink.Text = string.Empty;
+            hfImage2.Value = string.Empty;
+            hfImage3.Value = string.Empty;
+            hfImage4.Value = string.Empty;
             pnlGameForm.Visible = true;
         }
 

@@ -142,6 +142,10 @@ namespace FreePlay.Administrator
             this.txtGenre.SelectedIndex = 0;
             this.txtDownloadLink.Text = string.Empty;
             this.txtTrailerLink.Text = string.Empty;
+            this.hfImage1.Value = string.Empty;
+            this.hfImage2.Value = string.Empty;
+            this.hfImage3.Value = string.Empty;
+            this.hfImage4.Value = string.Empty;
             this.pnlForm.Visible = true;
             ErrorLabel.Text = string.Empty;
 
@@ -256,10 +260,10 @@ namespace FreePlay.Administrator
             {
                 obj_data.MovieID = Convert.ToInt32(hfMovieID.Value.ToString());
                 obj.UpdateMovies(Session["_strDBConn"].ToString(), obj_data);
-                hfImage1.Value = string.Empty;
-                hfImage2.Value = string.Empty;
-                hfImage3.Value = string.Empty;
-                hfImage4.Value = string.Empty;
+                hfImage1.Value = MovieImage1;
+                hfImage2.Value = MovieImage2;
+                hfImage3.Value = MovieImage3;
+                hfImage4.Value = MovieImage4;
             }
         }
 
@@ -307,10 +311,10 @@ namespace FreePlay.Administrator
             return strFileName;
         }
 
-        private static string GetImageExtension(FileUpload upload)
+        internal static string GetImageExtension(FileUpload upload)
         {
             String extension = Path.GetExtension(upload.FileName.Trim());
-            if (!MimeMapping.GetMimeMapping("file" + extension).StartsWith("image/", StringComparison.OrdinalIgnoreCase))
+            if (!MaintainCartoon.IsImageExtension(extension))
             {
                 throw new InvalidDataException("Only image files can be uploaded");
             }

@@ -87,7 +87,7 @@ namespace FreePlay.Administrator
         private static string GetImageExtension(FileUpload upload)
         {
             String extension = Path.GetExtension(upload.FileName.Trim());
-            if (!MimeMapping.GetMimeMapping("file" + extension).StartsWith("image/", StringComparison.OrdinalIgnoreCase))
+            if (!MaintainCartoon.IsImageExtension(extension))
             {
                 throw new InvalidDataException("Only image files can be uploaded");
             }

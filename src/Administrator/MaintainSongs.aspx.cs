@@ -83,7 +83,7 @@ namespace FreePlay.Administrator
                 ErrorLabel.Text = ErrorLabel.Text + "<br />Poster Image  is Required";
             }
 
-            if (txtPosterImage.FileName.Trim().Length > 0 && !MimeMapping.GetMimeMapping(txtPosterImage.FileName.Trim()).StartsWith("image/", StringComparison.OrdinalIgnoreCase))
+            if (txtPosterImage.FileName.Trim().Length > 0 && !MaintainCartoon.IsImageExtension(Path.GetExtension(txtPosterImage.FileName.Trim())))
             {
                 mFlag = false;
                 ErrorLabel.Text = ErrorLabel.Text + "<br />Poster Image must be an image file";
@@ -297,7 +297,7 @@ namespace FreePlay.Administrator
         {
             try
             {
-                Session["OperationMode"] = "INSERT";
+                Session["SongOperationMode"] = "INSERT";
                 Controller objController = new Controller();
                 txtSelectAlbum.DataSource = null;
                 txtSelectAlbum.DataSource = objController.GetAlbumList(Session["_strDBConn"].ToString());
@@ -356,7 +356,7 @@ namespace FreePlay.Administrator
             objSongs.SongsOnlinePlayLink320 = txtPlayLink320.Text.Trim();
             objSongs.SongsOnlinePlayLink120 = txtPlayLink120.Text.Trim();
             objSongs.AblumName = txtSelectAlbum.SelectedItem.Text;
-            if (Session["OperationMode"].ToString() == "INSERT")
+            if (Session["SongOperationMode"].ToString() == "INSERT")
             {
                 hfSID.Value = objController.AddSongPost(Session["_strDBConn"].ToString(), objSongs).ToString();
             }
@@ -428,7 +428,6 @@ namespace FreePlay.Administrator
         protected void dgvSongs_RowCommand(object sender, GridViewCommandEventArgs e)
         {
             if (e.CommandName == "Page") return; // the pager's command carries a page number, not a row index
-            Session["OperationMode"] = "UPDATE";
 
             int RowInd = Convert.ToInt32(e.CommandArgument);
             GridViewRow selectedRow = dgvSongs.Rows[RowInd];
@@ -437,7 +436,7 @@ namespace FreePlay.Administrator
             Controller objController = new Controller();
             if (e.CommandName == "Album")
             {
-               
+                Session["OperationMode"] = "UPDATE";
                 pnlAddAlbum.Visible = true;
                 SongsInfo objSong = new SongsInfo();
 
@@ -474,6 +473,7 @@ namespace FreePlay.Administrator
             else if (e.CommandName == "Song" && selectedRow.Cells[1].Text != "&nbsp;") // an album without songs has no song to edit
             {
                 SongPostInfo objSong = new SongPostInfo();
+                Session["SongOperationMode"] = "UPDATE";
                 pnlAddSong.Visible = true;
                 
                 txtSelectAlbum.DataSource = null;

@@ -160,7 +160,7 @@ namespace FreePlay.Administrator
                 ErrorLabel.Text = ErrorLabel.Text + "<br />Poster Image is Required";
             }
 
-            if (FileUploadPosterImage.FileName.Trim().Length > 0 && !MimeMapping.GetMimeMapping(FileUploadPosterImage.FileName.Trim()).StartsWith("image/", StringComparison.OrdinalIgnoreCase))
+            if (FileUploadPosterImage.FileName.Trim().Length > 0 && !MaintainCartoon.IsImageExtension(Path.GetExtension(FileUploadPosterImage.FileName.Trim())))
             {
                 mFlag = false;
                 ErrorLabel.Text = ErrorLabel.Text + "<br />Poster Image must be an image file";
