@@ -1,4 +1,4 @@
-// Issue 6: Cartoons.aspx (top rated, all, search, View All, Back, paging) and CartoonPost.aspx (one cartoon and its episodes).
+// Cartoons.aspx (top rated, all, search, View All, Back, paging) and CartoonPost.aspx (one cartoon and its episodes).
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;

@@ -1,4 +1,4 @@
-// Dramas.aspx, DramaTv.aspx and DramasPost.aspx (issue 5), through HTTP into the running site.
+// Dramas.aspx, DramaTv.aspx and DramasPost.aspx, through HTTP into the running site.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;

@@ -1,4 +1,4 @@
-// Issue 7: the games pages (Game.aspx) and the online games pages (OnlineGame.aspx).
+// The games pages (Game.aspx) and the online games pages (OnlineGame.aspx).
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;

@@ -1,4 +1,4 @@
-// Issue 3: the home page (Default.aspx) and the master page's Contact Us.
+// The home page (Default.aspx) and the master page's Contact Us.
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

@@ -1,4 +1,4 @@
-// Issue 10: the administrator pages MaintainMovies, MaintainGame and MaintainOnlineGame.
+// The administrator pages MaintainMovies, MaintainGame and MaintainOnlineGame.
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;

@@ -1,4 +1,4 @@
-// Issue 11: Administrator/MaintainSongs.aspx, MaintainDrama.aspx and MaintainCartoon.aspx.
+// Administrator/MaintainSongs.aspx, MaintainDrama.aspx and MaintainCartoon.aspx.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;

@@ -1,4 +1,4 @@
-// Issue 4: the movie pages (Bollywood, Movies = Hollywood, Animated, OtherMovies) and MoviesPost.
+// The movie pages (Bollywood, Movies = Hollywood, Animated, OtherMovies) and MoviesPost.
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;

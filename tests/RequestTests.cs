@@ -1,4 +1,4 @@
-// Issue 8: Request.aspx (a visitor asks for a title) and ContactUs.aspx (the contact form).
+// Request.aspx (a visitor asks for a title) and ContactUs.aspx (the contact form).
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

@@ -1,4 +1,4 @@
-// Issue 6: Songs.aspx (latest and category panels, View All, Back, search, ?Category= and ?Date= lists, paging) and SongsPost.aspx.
+// Songs.aspx (latest and category panels, View All, Back, search, ?Category= and ?Date= lists, paging) and SongsPost.aspx.
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
