@@ -151,7 +151,7 @@ namespace FreePlay
                 pnlLatestGames.Visible = false;
                 this.txtAllGamesHeading.InnerText = "Search Results By Year " + Request.QueryString["Date"].ToString();
                 btnViewAll.Text = "View All";
-                DataPager dp = (DataPager)((ListView)lvLatestGame).FindControl("DataPager");
+                DataPager dp = (DataPager)lvLatestGame.FindControl("DataPager");
                 dp.Visible = true;
                 dp.PageSize = 10;
             }
@@ -177,7 +177,7 @@ namespace FreePlay
                 pnlLatestGames.Visible = false;
                 this.txtAllGamesHeading.InnerText = "Search Result";
                 btnViewAll.Text = "View All";
-                DataPager dp = (DataPager)((ListView)lvLatestGame).FindControl("DataPager");
+                DataPager dp = (DataPager)lvLatestGame.FindControl("DataPager");
                 dp.Visible = true;
                 dp.PageSize = 10;
             }
@@ -273,7 +273,7 @@ namespace FreePlay
             pnlLatestGames.Visible = true;
             LoadAllGames();
             txtLastestGameHeading.InnerText = "All Games";
-            DataPager dp = (DataPager)((ListView)lvLatestGame).FindControl("DataPager");
+            DataPager dp = (DataPager)lvLatestGame.FindControl("DataPager");
             dp.Visible = true;
             dp.PageSize = 10;
         }
@@ -285,7 +285,7 @@ namespace FreePlay
 
         protected void lvLatestGame_PagePropertiesChanging(object sender, PagePropertiesChangingEventArgs e)
         {
-            DataPager pager = (DataPager)((ListView)lvLatestGame).FindControl("DataPager");
+            DataPager pager = (DataPager)lvLatestGame.FindControl("DataPager");
             pager.SetPageProperties(e.StartRowIndex, e.MaximumRows, false);
             LoadAllGames();
         }

@@ -169,7 +169,7 @@ namespace FreePlay
 
         protected void lvAllMovies_PagePropertiesChanging(object sender, PagePropertiesChangingEventArgs e)
         {
-            DataPager pager = (DataPager)((ListView)lvAllMovies).FindControl("DataPager");
+            DataPager pager = (DataPager)lvAllMovies.FindControl("DataPager");
             pager.SetPageProperties(e.StartRowIndex, e.MaximumRows, false);
             if (txtSearch.Value.Trim().Length > 0) strSearchCriteria = string.Format("%{0}%", txtSearch.Value.Trim());
             LoadMoiesLatest();

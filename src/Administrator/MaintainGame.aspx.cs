@@ -283,14 +283,14 @@ namespace FreePlay.Administrator
                         if (Is1stRecord == true)
                         {
                             PKGameIDs =
-                                ((System.Collections.IDictionary)dgvGame.DataKeys[dgItem.RowIndex].Values)["pkGameID"]
+                                dgvGame.DataKeys[dgItem.RowIndex].Values["pkGameID"]
                                 .ToString();
                             Is1stRecord = false;
                         }
                         else
                             PKGameIDs +=
                                 string.Format(", {0}",
-                                ((System.Collections.IDictionary)dgvGame.DataKeys[dgItem.RowIndex].Values)["pkGameID"]
+                                dgvGame.DataKeys[dgItem.RowIndex].Values["pkGameID"]
                                 .ToString());
                     }
                 }

@@ -451,12 +451,12 @@ namespace FreePlay.Administrator
                     {
                         if (blnFirst)
                         {
-                            strCodes = ((System.Collections.IDictionary)(this.dgvMovies.DataKeys[row.RowIndex].Values))["pkMovieID"].ToString();
+                            strCodes = this.dgvMovies.DataKeys[row.RowIndex].Values["pkMovieID"].ToString();
                             blnFirst = false;
                         }
                         else
                         {
-                            strCodes += String.Format(", {0}", ((System.Collections.IDictionary)(this.dgvMovies.DataKeys[row.RowIndex].Values))["pkMovieID"].ToString());
+                            strCodes += String.Format(", {0}", this.dgvMovies.DataKeys[row.RowIndex].Values["pkMovieID"].ToString());
                         }
                         intColumn = intColumn + 1;
                         intRecordDeleted++;

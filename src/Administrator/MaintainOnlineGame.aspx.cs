@@ -255,12 +255,12 @@ namespace FreePlay.Administrator
                     {
                         if (blnFirst)
                         {
-                            strCodes = ((System.Collections.IDictionary)(this.dgvOnlineGame.DataKeys[row.RowIndex].Values))["pkGameID"].ToString();
+                            strCodes = this.dgvOnlineGame.DataKeys[row.RowIndex].Values["pkGameID"].ToString();
                             blnFirst = false;
                         }
                         else
                         {
-                            strCodes += String.Format(", {0}", ((System.Collections.IDictionary)(this.dgvOnlineGame.DataKeys[row.RowIndex].Values))["pkGameID"].ToString());
+                            strCodes += String.Format(", {0}", this.dgvOnlineGame.DataKeys[row.RowIndex].Values["pkGameID"].ToString());
                         }
                         intColumn = intColumn + 1;
                         intRecordDeleted++;

@@ -260,13 +260,13 @@ namespace FreePlay.Administrator
                     {
                         if (blnFirst == true)
                         {
-                            strSongsIds = ((IDictionary)dgvSongs.DataKeys[gr.RowIndex].Values)["pkSID"].ToString();
+                            strSongsIds = dgvSongs.DataKeys[gr.RowIndex].Values["pkSID"].ToString();
 
                             blnFirst = false;
                         }
                         else
                         {
-                            strSongsIds += ", " + ((IDictionary)dgvSongs.DataKeys[gr.RowIndex].Values)["pkSID"].ToString();
+                            strSongsIds += ", " + dgvSongs.DataKeys[gr.RowIndex].Values["pkSID"].ToString();
                         }
                         mSelectedCnt += 1;
                         iTrID += 1;

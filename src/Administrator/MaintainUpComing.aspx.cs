@@ -258,13 +258,13 @@ namespace FreePlay.Administrator
                     {
                         if (blnFirst == true)
                         {
-                            strSongsIds = ((IDictionary)dgvUpComing.DataKeys[gr.RowIndex].Values)["pkUpComingID"].ToString();
+                            strSongsIds = dgvUpComing.DataKeys[gr.RowIndex].Values["pkUpComingID"].ToString();
 
                             blnFirst = false;
                         }
                         else
                         {
-                            strSongsIds += ", " + ((IDictionary)dgvUpComing.DataKeys[gr.RowIndex].Values)["pkUpComingID"].ToString();
+                            strSongsIds += ", " + dgvUpComing.DataKeys[gr.RowIndex].Values["pkUpComingID"].ToString();
                         }
                         mSelectedCnt += 1;
                         iTrID += 1;
