@@ -112,9 +112,8 @@ namespace FreePlay
                 
 
                     lvAllFirst.DataSource = null;
-                    DataSet ol = null;
-                    ol = oController.GetDramaChannel(Session["_strDBConn"].ToString(), "AllFirst", intChannelID);
-                    lvAllFirst.DataSource = ol;
+                    ods = oController.GetDramaChannel(Session["_strDBConn"].ToString(), "AllFirst", intChannelID);
+                    lvAllFirst.DataSource = ods;
                     lvAllFirst.DataBind();
                 }
 

@@ -255,7 +255,6 @@ namespace FreePlay
         private void UpdateViewsCounter()
         {
             Controller objController = new Controller();
-            GameInfo objGameInfo = new GameInfo();
             try
             {
                 objController.UpdateGameViewCounter(Session["_strDBConn"].ToString(), intGameID);

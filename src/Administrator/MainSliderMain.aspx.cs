@@ -89,9 +89,7 @@ namespace FreePlay.Administrator
         {
             bool blnFirstRecord = true;
             string strCondition = string.Empty;
-            int intSelectedCount = 0;
             Controller objCtrl = new Controller();
-            int inRowCounter = 0;
             try
             {
                 foreach (GridViewRow row in dgvSliderMain.Rows)
@@ -108,8 +106,6 @@ namespace FreePlay.Administrator
                         {
                             strCondition += string.Format(", {0}", dgvSliderMain.DataKeys[row.RowIndex].Values["pkID"].ToString());
                         }
-                        intSelectedCount += 1;
-                        inRowCounter++;
                     }
                 }
 

@@ -21,8 +21,6 @@ namespace FreePlay.Administrator
         // as part of the text; render without indentation so that the text comes back as it was.
         protected override System.Web.UI.HtmlTextWriter CreateHtmlTextWriter(System.IO.TextWriter tw) { return new System.Web.UI.HtmlTextWriter(tw, string.Empty); }
 
-        string Conn;
-
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)
@@ -272,7 +270,6 @@ namespace FreePlay.Administrator
             String extension = GetImageExtension(this.FileUploadPosterImage);
             String strFileName = String.Format("{0}{1}{2}", "MVE", DateTime.Now.ToString("HHmmssffffff"), extension);
             this.FileUploadPosterImage.PostedFile.SaveAs(Server.MapPath("../Images/Movies/" + strFileName));
-            string GalleryImage = String.Format("../Images/Movies/{0}", strFileName);
             return strFileName;
         }
 
@@ -281,7 +278,6 @@ namespace FreePlay.Administrator
             String extension = GetImageExtension(this.FileUploadImage1);
             String strFileName = String.Format("{0}{1}{2}", "MVEMG0", DateTime.Now.ToString("HHmmssffffff"), extension);
             this.FileUploadImage1.PostedFile.SaveAs(Server.MapPath("../Images/Movies/" + strFileName));
-            string GalleryImage = String.Format("../Images/Movies/{0}", strFileName);
             return strFileName;
         }
         private string UploadFile2()
@@ -289,7 +285,6 @@ namespace FreePlay.Administrator
             String extension = GetImageExtension(this.FileUploadImage2);
             String strFileName = String.Format("{0}{1}{2}", "MVEMG1", DateTime.Now.ToString("HHmmssffffff"), extension);
             this.FileUploadImage2.PostedFile.SaveAs(Server.MapPath("../Images/Movies/" + strFileName));
-            string GalleryImage = String.Format("../Images/Movies/{0}", strFileName);
             return strFileName;
         }
 
@@ -298,7 +293,6 @@ namespace FreePlay.Administrator
             String extension = GetImageExtension(this.FileUploadImage3);
             String strFileName = String.Format("{0}{1}{2}", "MVEMG2", DateTime.Now.ToString("HHmmssffffff"), extension);
             this.FileUploadImage3.PostedFile.SaveAs(Server.MapPath("../Images/Movies/" + strFileName));
-            string GalleryImage = String.Format("../Images/Movies/{0}", strFileName);
             return strFileName;
         }
 
@@ -307,7 +301,6 @@ namespace FreePlay.Administrator
             String extension = GetImageExtension(this.FileUploadImage4);
             String strFileName = String.Format("{0}{1}{2}", "MVEMG3", DateTime.Now.ToString("HHmmssffffff"), extension);
             this.FileUploadImage4.PostedFile.SaveAs(Server.MapPath("../Images/Movies/" + strFileName));
-            string GalleryImage = String.Format("../Images/Movies/{0}", strFileName);
             return strFileName;
         }
 
@@ -439,9 +432,7 @@ namespace FreePlay.Administrator
         {
             bool blnFirst = true;
             string strCodes = string.Empty;
-            int intColumn = 0;
             Controller objController = new Controller();
-            int intRecordDeleted = 0;
 
             try
             {
@@ -458,8 +449,6 @@ namespace FreePlay.Administrator
                         {
                             strCodes += String.Format(", {0}", this.dgvMovies.DataKeys[row.RowIndex].Values["pkMovieID"].ToString());
                         }
-                        intColumn = intColumn + 1;
-                        intRecordDeleted++;
 
                     }
                 }

@@ -80,7 +80,6 @@ namespace FreePlay.Administrator
             String extension = GetImageExtension(this.txtImage);
             String strFileName = String.Format("{0}{1}{2}", "OLNGME", DateTime.Now.ToString("HHmmssffffff"), extension);
             this.txtImage.PostedFile.SaveAs(Server.MapPath("../Images/OnlineGame/" + strFileName));
-            string GalleryImage = String.Format("../Images/OnlineGame/{0}", strFileName);
             return strFileName;
         }
 
@@ -243,9 +242,7 @@ namespace FreePlay.Administrator
         {
             bool blnFirst = true;
             string strCodes = string.Empty;
-            int intColumn = 0;
             Controller objController = new Controller();
-            int intRecordDeleted = 0;
 
             try
             {
@@ -262,8 +259,6 @@ namespace FreePlay.Administrator
                         {
                             strCodes += String.Format(", {0}", this.dgvOnlineGame.DataKeys[row.RowIndex].Values["pkGameID"].ToString());
                         }
-                        intColumn = intColumn + 1;
-                        intRecordDeleted++;
 
                     }
                 }

@@ -248,10 +248,8 @@ namespace FreePlay.Administrator
         {
             Boolean blnFirst = true;
             string strSongsIds = string.Empty;
-            int mSelectedCnt = 0;
             Controller objController = new Controller();
 
-            int iTrID = 0;
             try
             {
                 foreach (GridViewRow gr in dgvSongs.Rows)
@@ -268,8 +266,6 @@ namespace FreePlay.Administrator
                         {
                             strSongsIds += ", " + dgvSongs.DataKeys[gr.RowIndex].Values["pkSID"].ToString();
                         }
-                        mSelectedCnt += 1;
-                        iTrID += 1;
                     }
 
                 }

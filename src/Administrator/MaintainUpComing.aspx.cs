@@ -246,10 +246,8 @@ namespace FreePlay.Administrator
         {
             Boolean blnFirst = true;
             string strSongsIds = string.Empty;
-            int mSelectedCnt = 0;
             Controller objController = new Controller();
 
-            int iTrID = 0;
             try
             {
                 foreach (GridViewRow gr in dgvUpComing.Rows)
@@ -266,8 +264,6 @@ namespace FreePlay.Administrator
                         {
                             strSongsIds += ", " + dgvUpComing.DataKeys[gr.RowIndex].Values["pkUpComingID"].ToString();
                         }
-                        mSelectedCnt += 1;
-                        iTrID += 1;
                     }
 
                 }
