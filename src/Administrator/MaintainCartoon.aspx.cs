@@ -83,16 +83,16 @@ namespace FreePlay.Administrator
                 this.txtEpisodeMetaDescription.Text = objCartoonEpisode.MetaDescription;
                 this.txtEpisodeMetaKeyword.Text = objCartoonEpisode.MetaKeyWord;
                 this.txtEpisodeLink.Text = objCartoonEpisode.EpisodeLink;
-                DateTime dt = System.Convert.ToDateTime(objCartoonEpisode.dteEpisodeDate);
-                string day = dt.Day.ToString();
-                if (day.Length == 1)
-                { day = "0" + day; }
-                string month = dt.Month.ToString();
-                if (month.Length == 1)
-                { month = "0" + month; }
-                string year = dt.Year.ToString();
-                string strDate = year + "-" + month + "-" + day;
-                this.txtEpisodeDate.Text = strDate;
+                DateTime dteEpisodeDate = System.Convert.ToDateTime(objCartoonEpisode.dteEpisodeDate);
+                string strDay = dteEpisodeDate.Day.ToString();
+                if (strDay.Length == 1)
+                { strDay = "0" + strDay; }
+                string strMonth = dteEpisodeDate.Month.ToString();
+                if (strMonth.Length == 1)
+                { strMonth = "0" + strMonth; }
+                string strYear = dteEpisodeDate.Year.ToString();
+                string strEpisodeDate = strYear + "-" + strMonth + "-" + strDay;
+                this.txtEpisodeDate.Text = strEpisodeDate;
 
                 pnlAddEpisode.Visible = true;
                 ErrorLabel.Text = string.Empty;

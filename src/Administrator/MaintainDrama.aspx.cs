@@ -553,17 +553,17 @@ namespace FreePlay.Administrator
                 txtMetaKeyword.Text = objMaintainDrama.DramaMetaKeyWord;
                 txtDescription.Text = objMaintainDrama.Description;
                 hfDramaImage.Value = objMaintainDrama.DramaImage;
-                DateTime dteAppointment = Convert.ToDateTime(objMaintainDrama.dteReleaseDate);
-                string strDay = dteAppointment.Day.ToString();
+                DateTime dteReleaseDate = Convert.ToDateTime(objMaintainDrama.dteReleaseDate);
+                string strDay = dteReleaseDate.Day.ToString();
                 if (strDay.Length == 1)
                     strDay = 0 + strDay;
-                string strMonth = dteAppointment.Month.ToString();
+                string strMonth = dteReleaseDate.Month.ToString();
                 if (strMonth.Length == 1)
                     strMonth = 0 + strMonth;
-                string strYear = dteAppointment.Year.ToString();
+                string strYear = dteReleaseDate.Year.ToString();
 
-                string strAppointmentDate = strYear + "-" + strMonth + "-" + strDay;
-                txtReleaseDate.Text = strAppointmentDate;
+                string strReleaseDate = strYear + "-" + strMonth + "-" + strDay;
+                txtReleaseDate.Text = strReleaseDate;
 
                 pnlAddDrama.Visible = true;
                 ErrorLabel.Visible = true;
@@ -589,17 +589,17 @@ namespace FreePlay.Administrator
                 txtEpisodeLink.Text = objMaintainDrama.EpisodeEmbedLink;
                 txtEpisodeMetaTitle.Text = objMaintainDrama.EpisodeMetaTitle;
 
-                DateTime dteAppointment = Convert.ToDateTime(objMaintainDrama.dteEpisodeDate);
-                string strDay = dteAppointment.Day.ToString();
+                DateTime dteEpisodeDate = Convert.ToDateTime(objMaintainDrama.dteEpisodeDate);
+                string strDay = dteEpisodeDate.Day.ToString();
                 if (strDay.Length == 1)
                     strDay = 0 + strDay;
-                string strMonth = dteAppointment.Month.ToString();
+                string strMonth = dteEpisodeDate.Month.ToString();
                 if (strMonth.Length == 1)
                     strMonth = 0 + strMonth;
-                string strYear = dteAppointment.Year.ToString();
+                string strYear = dteEpisodeDate.Year.ToString();
 
-                string strAppointmentDate = strYear + "-" + strMonth + "-" + strDay;
-                txtEpisodeDate.Text = strAppointmentDate;
+                string strEpisodeDate = strYear + "-" + strMonth + "-" + strDay;
+                txtEpisodeDate.Text = strEpisodeDate;
 
                 pnlAddEpisode.Visible = true;
                 ErrorLabel.Visible = true;

@@ -64,16 +64,16 @@ namespace FreePlay.Administrator
             this.txtMovieCategory.Text = obj_data.MovieCategory;
             this.txtTitle.Text = obj_data.MovieName;
             this.txtRating.Text = obj_data.MovieRating;
-            DateTime d1 = Convert.ToDateTime(obj_data.dteReleaseDate);
-            String d9 = d1.Day.ToString();
-            if (d9.Length == 1)
-            { d9 = "0" + d9; }
-            String m9 = d1.Month.ToString();
-            if (m9.Length == 1)
-            { m9 = "0" + m9; }
-            String y9 = d1.Year.ToString();
-            String ss = y9 + "-" + m9 + "-" + d9;
-            this.txtReleaseDate.Text = ss;
+            DateTime dteReleaseDate = Convert.ToDateTime(obj_data.dteReleaseDate);
+            String strDay = dteReleaseDate.Day.ToString();
+            if (strDay.Length == 1)
+            { strDay = "0" + strDay; }
+            String strMonth = dteReleaseDate.Month.ToString();
+            if (strMonth.Length == 1)
+            { strMonth = "0" + strMonth; }
+            String strYear = dteReleaseDate.Year.ToString();
+            String strReleaseDate = strYear + "-" + strMonth + "-" + strDay;
+            this.txtReleaseDate.Text = strReleaseDate;
             this.txtDetails.Text = obj_data.Details;
             this.txtMetaTitle.Text = obj_data.MovieMetaTitle;
             this.txtMetaDescription.Text = obj_data.MovieMetaDescription;

@@ -451,20 +451,20 @@ namespace FreePlay.Administrator
                 txtAlbumName.Text = objSong.AblumName;
                 
                 hfPosterImage.Value = objSong.SongsPosterImage;
-                System.DateTime Date = Convert.ToDateTime(objSong.dteReleaseDate);
-                string todayDay = Date.Day.ToString();
-                if (todayDay.Length == 1)
+                System.DateTime dteReleaseDate = Convert.ToDateTime(objSong.dteReleaseDate);
+                string strDay = dteReleaseDate.Day.ToString();
+                if (strDay.Length == 1)
                 {
-                    todayDay = 0 + todayDay;
+                    strDay = 0 + strDay;
                 }
-                string todayMonth = Date.Month.ToString();
-                if (todayMonth.Length == 1)
+                string strMonth = dteReleaseDate.Month.ToString();
+                if (strMonth.Length == 1)
                 {
-                    todayMonth = 0 + todayMonth;
+                    strMonth = 0 + strMonth;
                 }
-                string todayYear = Date.Year.ToString();
-                string dateEditor = todayYear + "-" + todayMonth + "-" + todayDay;
-                 txtReleaseDate.Text = dateEditor;
+                string strYear = dteReleaseDate.Year.ToString();
+                string strReleaseDate = strYear + "-" + strMonth + "-" + strDay;
+                 txtReleaseDate.Text = strReleaseDate;
             }
             else if (e.CommandName == "Song" && selectedRow.Cells[1].Text != "&nbsp;") // an album without songs has no song to edit
             {

@@ -213,20 +213,20 @@ namespace FreePlay.Administrator
                 {
                     categoryItem.Selected = true;
                 }
-                System.DateTime Date = Convert.ToDateTime(objUpcoming.ReleaseDate);
-                string todayDay = Date.Day.ToString();
-                if (todayDay.Length == 1)
+                System.DateTime dteReleaseDate = Convert.ToDateTime(objUpcoming.ReleaseDate);
+                string strDay = dteReleaseDate.Day.ToString();
+                if (strDay.Length == 1)
                 {
-                    todayDay = 0 + todayDay;
+                    strDay = 0 + strDay;
                 }
-                string todayMonth = Date.Month.ToString();
-                if (todayMonth.Length == 1)
+                string strMonth = dteReleaseDate.Month.ToString();
+                if (strMonth.Length == 1)
                 {
-                    todayMonth = 0 + todayMonth;
+                    strMonth = 0 + strMonth;
                 }
-                string todayYear = Date.Year.ToString();
-                string dateEditor = todayYear + "-" + todayMonth + "-" + todayDay;
-                txtReleaseDate.Text = dateEditor;
+                string strYear = dteReleaseDate.Year.ToString();
+                string strReleaseDate = strYear + "-" + strMonth + "-" + strDay;
+                txtReleaseDate.Text = strReleaseDate;
                
                 hfPosterImage.Value = objUpcoming.ImagePath;
                 pnlForm.Visible = true;
