@@ -174,46 +174,46 @@ namespace FreePlay.Administrator
 
         private String UploadFilePosterImage()
         {
-            string FileName = MaintainMovies.GetImageExtension(txtPosterImage);
+            string strExtension = MaintainMovies.GetImageExtension(txtPosterImage);
 
-            string savePath = string.Format("{0}{1}{2}", "GME",
-                            DateTime.Now.ToString("HHmmssffffff"), FileName);
-            txtPosterImage.PostedFile.SaveAs(Server.MapPath("../Images/Games/" + savePath));
+            string strFileName = string.Format("{0}{1}{2}", "GME",
+                            DateTime.Now.ToString("HHmmssffffff"), strExtension);
+            txtPosterImage.PostedFile.SaveAs(Server.MapPath("../Images/Games/" + strFileName));
 
-            return savePath;
+            return strFileName;
         }
 
         private String UploadFile2()
         {
-            string FileName = MaintainMovies.GetImageExtension(txtImage2);
+            string strExtension = MaintainMovies.GetImageExtension(txtImage2);
 
-            string savePath1 = string.Format("{0}{1}{2}", "GME",
-                            DateTime.Now.ToString("HHmmssffffff"), FileName);
-            txtImage2.PostedFile.SaveAs(Server.MapPath("../Images/Games/" + savePath1));
+            string strFileName = string.Format("{0}{1}{2}", "GME",
+                            DateTime.Now.ToString("HHmmssffffff"), strExtension);
+            txtImage2.PostedFile.SaveAs(Server.MapPath("../Images/Games/" + strFileName));
 
-            return savePath1;
+            return strFileName;
         }
 
         private String UploadFile3()
         {
-            string FileName = MaintainMovies.GetImageExtension(txtImage3);
+            string strExtension = MaintainMovies.GetImageExtension(txtImage3);
 
-            string savePath2 = string.Format("{0}{1}{2}", "GME",
-                            DateTime.Now.ToString("HHmmssffffff"), FileName);
-            txtImage3.PostedFile.SaveAs(Server.MapPath("../Images/Games/" + savePath2));
+            string strFileName = string.Format("{0}{1}{2}", "GME",
+                            DateTime.Now.ToString("HHmmssffffff"), strExtension);
+            txtImage3.PostedFile.SaveAs(Server.MapPath("../Images/Games/" + strFileName));
 
-            return savePath2;
+            return strFileName;
         }
 
         private String UploadFile4()
         {
-            string FileName = MaintainMovies.GetImageExtension(txtImage4);
+            string strExtension = MaintainMovies.GetImageExtension(txtImage4);
 
-            string savePath3 = string.Format("{0}{1}{2}", "GME",
-                            DateTime.Now.ToString("HHmmssffffff"), FileName);
-            txtImage4.PostedFile.SaveAs(Server.MapPath("../Images/Games/" + savePath3));
+            string strFileName = string.Format("{0}{1}{2}", "GME",
+                            DateTime.Now.ToString("HHmmssffffff"), strExtension);
+            txtImage4.PostedFile.SaveAs(Server.MapPath("../Images/Games/" + strFileName));
 
-            return savePath3;
+            return strFileName;
         }
 
         private void Save()
