@@ -171,20 +171,20 @@ namespace FreePlay.Administrator
 
             Controller objController = new Controller();
 
-            DramaChannelInfo objBasicTeam = new DramaChannelInfo();
+            DramaChannelInfo objDramaChannel = new DramaChannelInfo();
 
-            objBasicTeam.ChannelName = txtChannelAdd.Text.Trim();
-            objBasicTeam.ChannelLogo = strPhotoName;
+            objDramaChannel.ChannelName = txtChannelAdd.Text.Trim();
+            objDramaChannel.ChannelLogo = strPhotoName;
 
             if (Session["ChannelOperationMode"].ToString() == "INSERT")
             {
-                hfChannelID.Value = objController.AddDramaChannel(Session["_strDBConn"].ToString(), objBasicTeam).ToString();
+                hfChannelID.Value = objController.AddDramaChannel(Session["_strDBConn"].ToString(), objDramaChannel).ToString();
             }
             else
             {
-                objBasicTeam.DramaChannelID = Convert.ToInt32(hfChannelID.Value.ToString());
+                objDramaChannel.DramaChannelID = Convert.ToInt32(hfChannelID.Value.ToString());
 
-                objController.UpdateDramaChannel(Session["_strDBConn"].ToString(), objBasicTeam);
+                objController.UpdateDramaChannel(Session["_strDBConn"].ToString(), objDramaChannel);
             }
 
         }
@@ -199,30 +199,30 @@ namespace FreePlay.Administrator
 
         private bool IsValidateChannelInput()
         {
-            bool flag = true;
+            bool blnResult = true;
 
             ErrorLabel.Text = "Following Error(s) Occured";
             ErrorLabel.Text += "<br />-----------------------------";
 
             if (string.IsNullOrEmpty(txtChannelAdd.Text))
             {
-                flag = false;
+                blnResult = false;
                 ErrorLabel.Text += "<br />Channel Title is Required";
             }
 
             if (Session["ChannelOperationMode"].ToString() == "INSERT" && string.IsNullOrEmpty(txtChannelLogo.FileName))
             {
-                flag = false;
+                blnResult = false;
                 ErrorLabel.Text += "<br />Channerl Logo is Required";
             }
 
             if (Session["ChannelOperationMode"].ToString() == "UPDATE" && string.IsNullOrEmpty(txtChannelLogo.FileName) && string.IsNullOrEmpty(hfChannelLogo.Value))
             {
-                flag = false;
+                blnResult = false;
                 ErrorLabel.Text += "<br />Channerl Logo is Required";
             }
 
-            if (!flag)
+            if (!blnResult)
             {
                 ErrorLabel.Visible = true;
                 Page.SetFocus(ErrorLabel);
@@ -232,7 +232,7 @@ namespace FreePlay.Administrator
                 ErrorLabel.Visible = false;
             }
 
-            return flag;
+            return blnResult;
         }
 
         protected void pnlAddChannelbtnCancel_Click(object sender, EventArgs e)
@@ -341,59 +341,59 @@ namespace FreePlay.Administrator
 
         private bool IsValidateDramaInput()
         {
-            bool flag = true;
+            bool blnResult = true;
 
             ErrorLabel.Text = "Following Error(s) Occured:";
             ErrorLabel.Text += "<br />--------------------------------------------";
 
             if (txtChannelSelect.SelectedIndex <= 0)
             {
-                flag = false;
+                blnResult = false;
                 ErrorLabel.Text += "<br /> Select  Channel";
             }
 
             if (String.IsNullOrEmpty(txtDramaAdd.Text))
             {
-                flag = false;
+                blnResult = false;
                 ErrorLabel.Text += "<br /> Drama Name is required.";
             }
 
             if (String.IsNullOrEmpty(txtMetaDescription.Text))
             {
-                flag = false;
+                blnResult = false;
                 ErrorLabel.Text += "<br /> Meta Description is Required";
             }
             if (String.IsNullOrEmpty(txtMetaTitle.Text))
             {
-                flag = false;
+                blnResult = false;
                 ErrorLabel.Text += "<br /> Meta title is Required";
             }
             if (String.IsNullOrEmpty(txtMetaKeyword.Text))
             {
-                flag = false;
+                blnResult = false;
                 ErrorLabel.Text += "<br /> Meta Keyword is Required";
             }
 
             if (String.IsNullOrEmpty(txtDescription.Text))
             {
-                flag = false;
+                blnResult = false;
                 ErrorLabel.Text += "<br />Description is required";
             }
 
             if (Session["OperationMode"].ToString() == "INSERT" && string.IsNullOrEmpty(txtDramaImage.FileName))
             {
-                flag = false;
+                blnResult = false;
                 ErrorLabel.Text += "<br />Drama Image is Required";
             }
 
             if (Session["OperationMode"].ToString() == "UPDATE" && string.IsNullOrEmpty(txtDramaImage.FileName) && string.IsNullOrEmpty(hfDramaImage.Value))
             {
-                flag = false;
+                blnResult = false;
                 ErrorLabel.Text += "<br />Drama Image is Required";
             }
 
 
-            if (!flag)
+            if (!blnResult)
             {
                 ErrorLabel.Visible = true;
             }
@@ -402,7 +402,7 @@ namespace FreePlay.Administrator
                 ErrorLabel.Visible = false;
             }
 
-            return flag;
+            return blnResult;
         }
 
         protected void pnlAddDramabtnCancel_Click(object sender, EventArgs e)
@@ -454,64 +454,64 @@ namespace FreePlay.Administrator
         {
             Controller objController = new Controller();
 
-            DramaEpisodeInfo objMaintainDrama = new DramaEpisodeInfo();
+            DramaEpisodeInfo objDramaEpisode = new DramaEpisodeInfo();
 
-            objMaintainDrama.fkDramaChannelID = 0;
-            objMaintainDrama.fkDramaID = Convert.ToInt32(txtDramaSelect.SelectedValue);
-            objMaintainDrama.dteEpisodeDate = txtEpisodeDate.Text.Trim();
-            objMaintainDrama.EpisodeNumber = txtEpisodeNumber.Text.Trim();
-            objMaintainDrama.EpisodeEmbedLink = txtEpisodeLink.Text.Trim();
-            objMaintainDrama.EpisodeMetaTitle = txtEpisodeMetaTitle.Text.Trim();
+            objDramaEpisode.fkDramaChannelID = 0;
+            objDramaEpisode.fkDramaID = Convert.ToInt32(txtDramaSelect.SelectedValue);
+            objDramaEpisode.dteEpisodeDate = txtEpisodeDate.Text.Trim();
+            objDramaEpisode.EpisodeNumber = txtEpisodeNumber.Text.Trim();
+            objDramaEpisode.EpisodeEmbedLink = txtEpisodeLink.Text.Trim();
+            objDramaEpisode.EpisodeMetaTitle = txtEpisodeMetaTitle.Text.Trim();
 
             if (Session["EpisodeOperationMode"].ToString() == "INSERT")
             {
-                hfEpisodeID.Value = objController.AddDramaEpisode(Session["_strDBConn"].ToString(), objMaintainDrama).ToString();
+                hfEpisodeID.Value = objController.AddDramaEpisode(Session["_strDBConn"].ToString(), objDramaEpisode).ToString();
             }
             else
             {
-                objMaintainDrama.DramaEpisodeID = Convert.ToInt32(hfEpisodeID.Value.ToString());
+                objDramaEpisode.DramaEpisodeID = Convert.ToInt32(hfEpisodeID.Value.ToString());
 
-                objController.UpdateDramaEpisode(Session["_strDBConn"].ToString(), objMaintainDrama);
+                objController.UpdateDramaEpisode(Session["_strDBConn"].ToString(), objDramaEpisode);
             }
 
         }
 
         private bool IsValidateEpisodeInput()
         {
-            bool flag = true;
+            bool blnResult = true;
 
             ErrorLabel.Text = "Following Error(s) Occured:";
             ErrorLabel.Text += "<br />--------------------------------------------";
 
             if (txtDramaSelect.SelectedIndex <= 0)
             {
-                flag = false;
+                blnResult = false;
                 ErrorLabel.Text += "<br /> Select  Drama";
             }
 
             if (String.IsNullOrEmpty(txtEpisodeDate.Text))
             {
-                flag = false;
+                blnResult = false;
                 ErrorLabel.Text += "<br /> Episode Date is required.";
             }
 
             if (String.IsNullOrEmpty(txtEpisodeNumber.Text))
             {
-                flag = false;
+                blnResult = false;
                 ErrorLabel.Text += "<br /> Episode Number is Required";
             }
             if (String.IsNullOrEmpty(txtEpisodeLink.Text))
             {
-                flag = false;
+                blnResult = false;
                 ErrorLabel.Text += "<br /> Episode Link is Required";
             }
             if (String.IsNullOrEmpty(txtEpisodeMetaTitle.Text))
             {
-                flag = false;
+                blnResult = false;
                 ErrorLabel.Text += "<br /> Episode Meta Title is Required";
             }
 
-            if (!flag)
+            if (!blnResult)
             {
                 ErrorLabel.Visible = true;
             }
@@ -520,7 +520,7 @@ namespace FreePlay.Administrator
                 ErrorLabel.Visible = false;
             }
 
-            return flag;
+            return blnResult;
         }
 
         protected void dgvDrama_RowCommand(object sender, GridViewCommandEventArgs e)
@@ -572,7 +572,7 @@ namespace FreePlay.Administrator
             {
                 Session["EpisodeOperationMode"] = "UPDATE";
                 Controller objController = new Controller();
-                DramaEpisodeInfo objMaintainDrama = new DramaEpisodeInfo();
+                DramaEpisodeInfo objDramaEpisode = new DramaEpisodeInfo();
 
                 //Fill Drama
                 txtDramaSelect.DataSource = null;
@@ -582,14 +582,14 @@ namespace FreePlay.Administrator
                 txtDramaSelect.DataBind();
                 txtDramaSelect.Items.Insert(0, new ListItem("Select", string.Empty));
 
-                objMaintainDrama = objController.GetDramaEpisodeData(Session["_strDBConn"].ToString(), int.Parse(Row.Cells[2].Text));
-                hfEpisodeID.Value = objMaintainDrama.DramaEpisodeID.ToString();
-                txtDramaSelect.Items.FindByText(objMaintainDrama.DramaName).Selected = true;
-                txtEpisodeNumber.Text = objMaintainDrama.EpisodeNumber;
-                txtEpisodeLink.Text = objMaintainDrama.EpisodeEmbedLink;
-                txtEpisodeMetaTitle.Text = objMaintainDrama.EpisodeMetaTitle;
+                objDramaEpisode = objController.GetDramaEpisodeData(Session["_strDBConn"].ToString(), int.Parse(Row.Cells[2].Text));
+                hfEpisodeID.Value = objDramaEpisode.DramaEpisodeID.ToString();
+                txtDramaSelect.Items.FindByText(objDramaEpisode.DramaName).Selected = true;
+                txtEpisodeNumber.Text = objDramaEpisode.EpisodeNumber;
+                txtEpisodeLink.Text = objDramaEpisode.EpisodeEmbedLink;
+                txtEpisodeMetaTitle.Text = objDramaEpisode.EpisodeMetaTitle;
 
-                DateTime dteEpisodeDate = Convert.ToDateTime(objMaintainDrama.dteEpisodeDate);
+                DateTime dteEpisodeDate = Convert.ToDateTime(objDramaEpisode.dteEpisodeDate);
                 string strDay = dteEpisodeDate.Day.ToString();
                 if (strDay.Length == 1)
                     strDay = 0 + strDay;
