@@ -33,23 +33,23 @@ namespace FreePlay
             try
             {
                 Controller oController = new Controller();
-                DramaInfo objDramaEpisode = new DramaInfo();
-                objDramaEpisode = oController.GetDramaData(Session["_strDBConn"].ToString(), intFID);
-                txtDramaTitle.InnerText = objDramaEpisode.DramaName;
-                txtStoryLine.InnerText = objDramaEpisode.Description;
-                DramaPosterImage.ImageUrl = string.Format("Images/Dramas/{0}", objDramaEpisode.DramaImage);
+                DramaInfo objDrama = new DramaInfo();
+                objDrama = oController.GetDramaData(Session["_strDBConn"].ToString(), intFID);
+                txtDramaTitle.InnerText = objDrama.DramaName;
+                txtStoryLine.InnerText = objDrama.Description;
+                DramaPosterImage.ImageUrl = string.Format("Images/Dramas/{0}", objDrama.DramaImage);
                 lvEpisodes.DataSource = null;
                 DataSet ods = null;
                 ods = oController.GetDramaChannel(Session["_strDBConn"].ToString(), "Episode", intFID);
                 lvEpisodes.DataSource = ods;
                 lvEpisodes.DataBind();
 
-                txtPageTitle.InnerText = objDramaEpisode.DramaName;
-                string strDescription = objDramaEpisode.DramaMetaDescription;
-                string strDTitle = objDramaEpisode.DramaMetaTitle;
-                string strDkeyWord = objDramaEpisode.DramaMetaKeyWord;
+                txtPageTitle.InnerText = objDrama.DramaName;
+                string strDescription = objDrama.DramaMetaDescription;
+                string strDTitle = objDrama.DramaMetaTitle;
+                string strDkeyWord = objDrama.DramaMetaKeyWord;
                 string strCurrentUrl = HttpContext.Current.Request.Url.AbsoluteUri;
-                string dImage = string.Format("{0}{1}{2}{3}", "http://", HttpContext.Current.Request.Url.Authority, "/Images/Dramas/", objDramaEpisode.DramaImage);
+                string dImage = string.Format("{0}{1}{2}{3}", "http://", HttpContext.Current.Request.Url.Authority, "/Images/Dramas/", objDrama.DramaImage);
                 txtFaceBookMetaPostDescription.Attributes.Add("content", strDescription);
                 txtFaceBookMetaPostImage.Attributes.Add("content", dImage);
                 txtFaceBookMetaPostTitle.Attributes.Add("content", strDTitle);

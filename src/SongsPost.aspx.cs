@@ -60,33 +60,33 @@ namespace FreePlay
 
                 objinfo = objCtrl.GetSongsData(Session["_strDBConn"].ToString(), intSongID);
                 txtSongTitle.InnerText = objinfo.AblumName;
-                DateTime time = Convert.ToDateTime(objinfo.dteReleaseDate);
-                txtReleaseDate.InnerText = time.ToString("MM-dd-yyyy");
+                DateTime dtRelDate = Convert.ToDateTime(objinfo.dteReleaseDate);
+                txtReleaseDate.InnerText = dtRelDate.ToString("MM-dd-yyyy");
                 txtSinger.InnerText = objinfo.SongsSinger;
                 txtDirector.InnerText = objinfo.SongsMusicDirector;
                 txtLyricist.InnerText = objinfo.SongsLyricist;
                 ImgPoster.ImageUrl = string.Format("Images/Songs/{0}", objinfo.SongsPosterImage);
 
                 //================================================ Facebook Twitter and Google Meta Tags ==============================================================
-                string abcUrl = System.Web.HttpContext.Current.Request.Url.AbsoluteUri;
+                string strPageUrl = System.Web.HttpContext.Current.Request.Url.AbsoluteUri;
 
-                string title = objinfo.SongsMetaTittle;
+                string strMetaTitle = objinfo.SongsMetaTittle;
 
-                string keyWords = objinfo.SongsMetaKeyWord;
+                string strMetaKeywords = objinfo.SongsMetaKeyWord;
 
                 string strImageURL = string.Format("{0}{1}{2}{3}", "http://", System.Web.HttpContext.Current.Request.Url.Authority, "/Images/Songs/", objinfo.SongsPosterImage);
 
                 //==== FaceBook Account
                 txtFaceBookMetaPostImage.Attributes.Add("content", strImageURL);
-                txtFaceBookMetaPostTitle.Attributes.Add("content", title);
-                txtFaceBootMetaPageUrl.Attributes.Add("content", abcUrl);
+                txtFaceBookMetaPostTitle.Attributes.Add("content", strMetaTitle);
+                txtFaceBootMetaPageUrl.Attributes.Add("content", strPageUrl);
 
                 //==== Twiter Account
                 txtTwitterMetaPostImage.Attributes.Add("content", strImageURL);
-                txtTwitterMetaPostTitle.Attributes.Add("content", title);
+                txtTwitterMetaPostTitle.Attributes.Add("content", strMetaTitle);
 
                 //===== Elements For Search Engine Ranking
-                txtGoogleKeywords.Attributes.Add("content", keyWords);
+                txtGoogleKeywords.Attributes.Add("content", strMetaKeywords);
                 //=====================================================================================================================================================
             }
             catch (Exception)

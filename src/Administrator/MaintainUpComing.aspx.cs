@@ -107,20 +107,20 @@ namespace FreePlay.Administrator
                 PosterImagePath = hfPosterImage.Value.Trim();
             }
             Controller objController = new Controller();
-            UpcomingInfo objProjection = new UpcomingInfo();
-            objProjection.CategoryName = txtCategory.SelectedItem.Text.Trim();
-            objProjection.ReleaseDate = txtReleaseDate.Text.Trim();
-            objProjection.ImagePath = PosterImagePath;
+            UpcomingInfo objUpcoming = new UpcomingInfo();
+            objUpcoming.CategoryName = txtCategory.SelectedItem.Text.Trim();
+            objUpcoming.ReleaseDate = txtReleaseDate.Text.Trim();
+            objUpcoming.ImagePath = PosterImagePath;
 
 
             if (Session["OperationMode"].ToString() == "INSERT")
             {
-                hfUpComigID.Value = objController.AddUpComing(Session["_strDBConn"].ToString(), objProjection).ToString();
+                hfUpComigID.Value = objController.AddUpComing(Session["_strDBConn"].ToString(), objUpcoming).ToString();
             }
             else
             {
-                objProjection.UpComingID = Convert.ToInt32(hfUpComigID.Value.ToString());
-                objController.UpdateUpComing(Session["_strDBConn"].ToString(), objProjection);
+                objUpcoming.UpComingID = Convert.ToInt32(hfUpComigID.Value.ToString());
+                objController.UpdateUpComing(Session["_strDBConn"].ToString(), objUpcoming);
             }
         }
         private string UploadFile()
@@ -245,7 +245,7 @@ namespace FreePlay.Administrator
         private void DeleteSelectedRecords()
         {
             Boolean blnFirst = true;
-            string strSongsIds = string.Empty;
+            string strUpComingIDs = string.Empty;
             Controller objController = new Controller();
 
             try
@@ -256,21 +256,21 @@ namespace FreePlay.Administrator
                     {
                         if (blnFirst == true)
                         {
-                            strSongsIds = dgvUpComing.DataKeys[gr.RowIndex].Values["pkUpComingID"].ToString();
+                            strUpComingIDs = dgvUpComing.DataKeys[gr.RowIndex].Values["pkUpComingID"].ToString();
 
                             blnFirst = false;
                         }
                         else
                         {
-                            strSongsIds += ", " + dgvUpComing.DataKeys[gr.RowIndex].Values["pkUpComingID"].ToString();
+                            strUpComingIDs += ", " + dgvUpComing.DataKeys[gr.RowIndex].Values["pkUpComingID"].ToString();
                         }
                     }
 
                 }
 
-                if (strSongsIds.Trim().Length > 0)
+                if (strUpComingIDs.Trim().Length > 0)
                 {
-                    objController.DeleteSelectedUpComings(Session["_strDBConn"].ToString(), strSongsIds);
+                    objController.DeleteSelectedUpComings(Session["_strDBConn"].ToString(), strUpComingIDs);
                     LoadData();
 
                 }
