@@ -180,9 +180,9 @@ namespace FreePlay
                 strSearchCriteria = string.Empty;
                 txtAllGameHeading.InnerText = "Search Results By Year" + " " + Request.QueryString["Date"].ToString();
                 btnViewAll.Text = "View All";
-                DataPager dpAllMovies = (DataPager)lvAllGames.FindControl("DataPager");
-                dpAllMovies.Visible = true;
-                dpAllMovies.PageSize = 10;
+                DataPager dpAllGames = (DataPager)lvAllGames.FindControl("DataPager");
+                dpAllGames.Visible = true;
+                dpAllGames.PageSize = 10;
             }
         }
         /// <summary>
